@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.Word;
+
+namespace Ixmevik.Formatting
+{
+    internal static class FileNameToggle
+    {
+
+        public static void ChangeFileName(SpecDocument specDocument, string strPath, bool bUseLongName)
+        {
+            foreach (string fName in Directory.GetFiles(strPath))
+            {
+                if (fName[fName.LastIndexOf('\\') + 1] != '~')
+                {
+                    if (fName.ToUpper().EndsWith(@"DOC") || fName.ToUpper().EndsWith(@"DOCX"))
+                    {
+                        var document = Common.OpenDocument(specDocument, fName);
+
+                        DocumentProperties customProps = document.BuiltInDocumentProperties as DocumentProperties;
+                        DocumentProperty titleProps = customProps[WdBuiltInProperty.wdPropertyTitle];
+                        DocumentProperty keywordsProps = customProps[WdBuiltInProperty.wdPropertyKeywords];
+
+                        var strTitle = titleProps.Value.ToString();
+                        var strKeyWords = keywordsProps.Value.ToString();
+
+                        var extension = fName.Substring(fName.LastIndexOf(".", StringComparison.OrdinalIgnoreCase) + 1);
+
+                        strKeyWords = strKeyWords.Trim();
+                        strTitle = StripBadCharacters(strTitle);
+                        strKeyWords = StripBadCharacters(strKeyWords);
+
+                        strKeyWords = Common.StripSectionNumber(strKeyWords);
+
+                        // Put the dot back between the section number groups.
+                        if (strKeyWords.Length > 6)
+                        {
+                            strKeyWords = string.Format(@"{0}.{1}", strKeyWords.Substring(0, 6), strKeyWords.Substring(6));
+                        }
+
+
+                        document.Close(ref Common.WdDoNotSaveChanges, ref Common.TypeMissing,
+                            ref Common.TypeMissing);
+
+                        if (!(string.IsNullOrEmpty(strTitle) && string.IsNullOrEmpty(strKeyWords)))
+                        {
+                            if (bUseLongName)
+                            {
+                                var strNewFileName = string.Format(@"{0}\{1} - {2}.{3}", strPath, strKeyWords, strTitle, extension);
+
+                                if (!File.Exists(strNewFileName))
+                                {
+                                    File.Copy(fName, strNewFileName);
+                                    File.Delete(fName);
+                                }
+                            }
+                            else
+                            {
+                                var strNewFileName = string.Format(@"{0}\{1}.{2}", strPath, strKeyWords, extension);
+
+                                if (!File.Exists(strNewFileName))
+                                {
+                                    File.Copy(fName, strNewFileName);
+                                    File.Delete(fName);
+                                }
+                            }
+                        }
+
+                    }
+                }
+            }
+        }
+
+        private static string StripBadCharacters(string str)
+        {
+            str = str.Replace(@"\", "");
+            str = str.Replace(@"/", "");
+            str = str.Replace(@":", "");
+            str = str.Replace(@"*", "");
+            str = str.Replace(@"?", "");
+            str = str.Replace(@"*", "");
+            str = str.Replace(@"<", "");
+            str = str.Replace(@">", "");
+            str = str.Replace(@"|", "");
+            str = str.Replace("\t", "");
+            str = str.Replace(@".", "");
+            str = str.Replace(@"“", "");
+            str = str.Replace("\"", "");
+
+            return str;
+        }
+    }
+}
