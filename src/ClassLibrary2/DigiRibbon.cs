@@ -20,6 +20,7 @@ namespace Ixmevik
         private IContainer components;
         internal RibbonTab tab1;
         internal RibbonGroup groupZalvedor;
+        internal RibbonButton btnSpecMacros;
 
         #region Constructor & Destructor
 

@@ -133,6 +133,11 @@ namespace Ixmevik
             return styles.Cast<Microsoft.Office.Interop.Word.Style>().Any(style => (style).NameLocal == strStyleName);
         }
 
+        public static Microsoft.Office.Interop.Word.Style RetrieveStyle(Microsoft.Office.Interop.Word.Styles styles, string strStyleName)
+        {
+            return styles.Cast<Microsoft.Office.Interop.Word.Style>().First(style => style.NameLocal == strStyleName);
+        }
+
         public static string ParseSectionNumber(string str)
         {
             str = str.Replace(" ", "");
@@ -309,7 +314,7 @@ namespace Ixmevik
             font.UnderlineColor = WdColor.wdColorBlack;
         }
 
-        public static Font CreateMicrosoftWordFont(SerializableFont f)
+        public static Font CreateMicrosoftWordFont(Formatting.SerializableFont f)
         {
             Font font = new Font
             {

@@ -5,6 +5,7 @@ namespace Ixmevik.Settings
     using System.IO;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Threading;
+    using SerializableFont = Ixmevik.Formatting.SerializableFont;
 
     /// <summary>
     ///     Provides settings of the user as well as general macro settings that are saved and loaded from file

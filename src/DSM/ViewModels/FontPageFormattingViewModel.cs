@@ -18,6 +18,8 @@ using Paragraph = System.Windows.Documents.Paragraph;
 namespace Ixmevik.ViewModels
 // ReSharper restore NonLocalizedString
 {
+    using SerializableFont = Ixmevik.Formatting.SerializableFont;
+
     internal class FontPageFormattingViewModel : INotifyPropertyChanged
     {
         private readonly FlowDocument _flowDocument = new FlowDocument();

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Forms;
 using Ixmevik.Settings;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Prism.Mvvm;
 using Timer = System.Windows.Forms.Timer;
 using MessageBox = System.Windows.Forms.MessageBox;
 

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Documents;
 using Ixmevik.Enumerations;
 using Ixmevik.Settings;
-using Microsoft.Practices.Prism.Mvvm;
 
 namespace Ixmevik.ViewModels
 {

@@ -15,6 +15,8 @@ using HeaderFooter = Ixmevik.Headers.HeaderFooter;
 
 namespace Ixmevik.ViewModels
 {
+    using SerializableFont = Ixmevik.Formatting.SerializableFont;
+
     internal class HeaderFooterViewModel : INotifyPropertyChanged
     {
         //

@@ -610,6 +610,22 @@ namespace Ixmevik
         {
         }
 
+        /// <summary>
+        /// Apply each paragraph's style to it again, clearing the formatting typed over it.
+        /// </summary>
+        /// <param name="bHeadingsOnly">Whether only the paragraphs in heading styles are done.</param>
+        private void ApplyStylesToParagraphs(bool bHeadingsOnly)
+        {
+            foreach (Paragraph p in Document.Paragraphs)
+            {
+                if (bHeadingsOnly && p.OutlineLevel == WdOutlineLevel.wdOutlineLevelBodyText)
+                    continue;
+
+                p.Range.Font.Reset();
+                p.set_Style(p.get_Style());
+            }
+        }
+
         private void ApplyHeadingStyle(Paragraph p, int nDepth)
         {
             switch (nDepth)
@@ -762,7 +778,7 @@ namespace Ixmevik
 
                         // font information
                         level.Font.Name = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingOneFontName;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingOneSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingOneSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingOneIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingOneIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingOneIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;
@@ -794,7 +810,7 @@ namespace Ixmevik
                     case 2:
                         level.Alignment = WdListLevelAlignment.wdListLevelAlignLeft;
                         level.Font.Name = h2.Font.Name;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingTwoSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingTwoSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingTwoIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingTwoIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingTwoIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;
@@ -825,7 +841,7 @@ namespace Ixmevik
                     case 3:
                         level.Alignment = WdListLevelAlignment.wdListLevelAlignLeft;
                         level.Font.Name = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingThreeFontName;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingThreeSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingThreeSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingThreeIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingThreeIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingThreeIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;
@@ -844,7 +860,7 @@ namespace Ixmevik
                     case 4:
                         level.Alignment = WdListLevelAlignment.wdListLevelAlignLeft;
                         level.Font.Name = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFourFontName;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFourSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFourSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFourIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFourIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFourIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;
@@ -863,7 +879,7 @@ namespace Ixmevik
                     case 5:
                         level.Alignment = WdListLevelAlignment.wdListLevelAlignLeft;
                         level.Font.Name = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFiveFontName;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFiveSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFiveSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFiveIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFiveIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingFiveIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;
@@ -882,7 +898,7 @@ namespace Ixmevik
                     case 6:
                         level.Alignment = WdListLevelAlignment.wdListLevelAlignLeft;
                         level.Font.Name = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSixFontName;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSixSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSixSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSixIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSixIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSixIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;
@@ -901,7 +917,7 @@ namespace Ixmevik
                     case 7:
                         level.Alignment = WdListLevelAlignment.wdListLevelAlignLeft;
                         level.Font.Name = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSevenFontName;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSevenSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSevenSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSevenIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSevenIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingSevenIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;
@@ -920,7 +936,7 @@ namespace Ixmevik
                     case 8:
                         level.Alignment = WdListLevelAlignment.wdListLevelAlignLeft;
                         level.Font.Name = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingEightFontName;
-                        level.Font.Size = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingEightSize;
+                        level.Font.Size = (float)Ixmevik.Settings.UserSettings.CurrentSettings.HeadingEightSize;
                         level.Font.Bold = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingEightIsBold ? 1 : 0;
                         level.Font.Italic = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingEightIsItalic ? 1 : 0;
                         level.Font.Underline = Ixmevik.Settings.UserSettings.CurrentSettings.HeadingEightIsUnderlined ? WdUnderline.wdUnderlineSingle : WdUnderline.wdUnderlineNone;

@@ -3,6 +3,8 @@ using System;
 
 namespace Ixmevik.Settings
 {
+    using SerializableFont = Ixmevik.Formatting.SerializableFont;
+
     [Serializable]
     internal class MacroSettings
     {

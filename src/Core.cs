@@ -1,0 +1,6 @@
+/// <summary>
+/// The namespace of the add-in's core pieces, which SectionDetails and SelectionSort use.
+/// </summary>
+namespace Ixmevik.Core
+{
+}

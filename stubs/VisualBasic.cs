@@ -1,0 +1,63 @@
+// Stand-in for the Visual Basic runtime's Strings.StrConv and Interaction.CallByName
+// (Microsoft.VisualBasic), which Mono lacks: case conversion, and a member called by its name.
+using System;
+using System.Globalization;
+using System.Reflection;
+
+namespace Microsoft.VisualBasic
+{
+    public enum VbStrConv
+    {
+        None = 0,
+        Uppercase = 1,
+        Lowercase = 2,
+        ProperCase = 3
+    }
+
+    public enum CallType
+    {
+        Method = 1,
+        Get = 2,
+        Let = 4,
+        Set = 8
+    }
+
+    public static class Strings
+    {
+        public static string StrConv(string str, VbStrConv conversion, int localeId = 0)
+        {
+            TextInfo text = CultureInfo.CurrentCulture.TextInfo;
+            switch (conversion)
+            {
+                case VbStrConv.Uppercase:
+                    return text.ToUpper(str);
+                case VbStrConv.Lowercase:
+                    return text.ToLower(str);
+                case VbStrConv.ProperCase:
+                    return text.ToTitleCase(text.ToLower(str));
+                default:
+                    return str;
+            }
+        }
+    }
+
+    public static class Interaction
+    {
+        public static object CallByName(object objectRef, string procName, CallType useCallType, params object[] args)
+        {
+            Type type = objectRef.GetType();
+            switch (useCallType)
+            {
+                case CallType.Get:
+                    return type.GetProperty(procName).GetValue(objectRef, null);
+                case CallType.Let:
+                case CallType.Set:
+                    PropertyInfo property = type.GetProperty(procName);
+                    property.SetValue(objectRef, Convert.ChangeType(args[0], property.PropertyType), null);
+                    return null;
+                default:
+                    return type.GetMethod(procName).Invoke(objectRef, args);
+            }
+        }
+    }
+}
