@@ -34,7 +34,17 @@ namespace Microsoft.VisualBasic
                 case VbStrConv.Lowercase:
                     return text.ToLower(str);
                 case VbStrConv.ProperCase:
-                    return text.ToTitleCase(text.ToLower(str));
+                    // The first letter of every word, words being parted by white space, in upper case.
+                    char[] chars = text.ToLower(str).ToCharArray();
+                    for (int i = 0; i < chars.Length; i++)
+                    {
+                        if (i == 0 || char.IsWhiteSpace(chars[i - 1]))
+                        {
+                            chars[i] = text.ToUpper(chars[i]);
+                        }
+                    }
+
+                    return new string(chars);
                 default:
                     return str;
             }

@@ -171,7 +171,7 @@ namespace Microsoft.Office.Interop.Word
             var text = new StringBuilder();
             for (int i = start; i < end; i++)
             {
-                if (!IsHidden(i) || Cells[i].C == '\r')
+                if (!IsHidden(i))
                 {
                     text.Append(Cells[i].C);
                 }

@@ -12,7 +12,7 @@ namespace Ixmevik.Formatting
         {
             foreach (string fName in Directory.GetFiles(strPath))
             {
-                if (fName[fName.LastIndexOf('\\') + 1] != '~')
+                if (fName[fName.LastIndexOf(Path.DirectorySeparatorChar) + 1] != '~')
                 {
                     if (fName.ToUpper().EndsWith(@"DOC") || fName.ToUpper().EndsWith(@"DOCX"))
                     {
@@ -47,7 +47,7 @@ namespace Ixmevik.Formatting
                         {
                             if (bUseLongName)
                             {
-                                var strNewFileName = string.Format(@"{0}\{1} - {2}.{3}", strPath, strKeyWords, strTitle, extension);
+                                var strNewFileName = Path.Combine(strPath, string.Format(@"{0} - {1}.{2}", strKeyWords, strTitle, extension));
 
                                 if (!File.Exists(strNewFileName))
                                 {
@@ -57,7 +57,7 @@ namespace Ixmevik.Formatting
                             }
                             else
                             {
-                                var strNewFileName = string.Format(@"{0}\{1}.{2}", strPath, strKeyWords, extension);
+                                var strNewFileName = Path.Combine(strPath, string.Format(@"{0}.{1}", strKeyWords, extension));
 
                                 if (!File.Exists(strNewFileName))
                                 {
