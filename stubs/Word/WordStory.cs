@@ -63,11 +63,17 @@ namespace Microsoft.Office.Interop.Word
 
         public string Text => new string(Cells.Select(c => c.C).ToArray());
 
-        public void Track(Range range) => _ranges.Add(new WeakReference(range));
+        public void Track(Range range)
+        {
+            if (!_ranges.Any(w => w.Target == range))
+            {
+                _ranges.Add(new WeakReference(range));
+            }
+        }
 
         private IEnumerable<Range> Live()
         {
-            _ranges.RemoveAll(w => !w.IsAlive);
+            _ranges.RemoveAll(w => !(w.Target is Range range) || range.Story != this);
             return _ranges.Select(w => w.Target as Range).Where(r => r != null).ToList();
         }
 
@@ -121,17 +127,10 @@ namespace Microsoft.Office.Interop.Word
         public void Remove(int start, int end)
         {
             end = Math.Min(end, Length);
-            if (end == Length)
+            if (end == Length && !(start > 0 && start < end && Cells[start - 1].C == '\r'))
             {
-                if (start > 0 && Cells[start - 1].C == '\r')
-                {
-                    // A whole last paragraph goes: the paragraph before it becomes the last one.
-                    start--;
-                }
-                else
-                {
-                    end--;
-                }
+                // The last paragraph mark stays, unless the whole last paragraph goes and the one before becomes the last.
+                end--;
             }
 
             if (end <= start)

@@ -100,12 +100,13 @@ namespace Ixmevik.Tests
             Word.Write(Path.Combine(folder, "c.docx"), string.Empty, string.Empty, ("Normal", "Text", 0));
             Word.Write(Path.Combine(folder, "~d.docx"), "Temporary", "011000", ("Normal", "Text", 0));
 
+            int openDocuments = Word.Application.Documents.Count;
             FileNameToggle.ChangeFileName(Word.AddIn, folder, false);
             Assert.Equal(new[] { "033000.docx", "042000.01.docx", "c.docx", "~d.docx" }, Names(folder));
 
             FileNameToggle.ChangeFileName(Word.AddIn, folder, true);
             Assert.Equal(new[] { "033000 - Cast-in-Place Concrete.docx", "042000.01 - Unit Masonry.docx", "c.docx", "~d.docx" }, Names(folder));
-            Assert.Equal(0, Word.Application.Documents.Count);
+            Assert.Equal(openDocuments, Word.Application.Documents.Count);
         }
 
         [Fact]
