@@ -76,11 +76,15 @@ namespace Ixmevik.Tests
         }
 
         [Fact]
-        public void SectionDetailsAreKeptWhenTheDocumentIsSaved()
+        public void SectionDetailsAndEditsAreKeptWhenTheDocumentIsSaved()
         {
-            Document document = Word.Open("Old name", "000000", ("Normal", "Text", 0));
+            Document document = Word.Open("Old name", "000000", ("Normal", "[Text]", 0));
             string path = document.FullName;
             new SectionDetails(Word.AddIn).Update("Cast-in-Place Concrete", "033000");
+            UserSettings.SetupDefaultSettings();
+            UserSettings.CurrentSettings.CleanupRemoveSquareBrackets = true;
+            new SpecCleanup(Word.AddIn).Cleanup();
+            UserSettings.SetupDefaultSettings();
             document.Close(ref Common.WdSaveChanges, ref Common.TypeMissing, ref Common.TypeMissing);
 
             document = Common.OpenDocument(Word.AddIn, path);

@@ -36,6 +36,11 @@ namespace Ixmevik.Tests
 
         static Word()
         {
+            if (Directory.Exists(Temp))
+            {
+                Directory.Delete(Temp, true);
+            }
+
             Directory.CreateDirectory(Temp);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Temp);
 
@@ -55,7 +60,7 @@ namespace Ixmevik.Tests
             FolderAtStart = UserSettings.CurrentSettings.MainLastFolder;
         }
 
-        public static string Temp { get; } = Path.Combine(Path.GetTempPath(), "ixmevik-tests-" + Guid.NewGuid().ToString("N"));
+        public static string Temp { get; } = Path.Combine(Path.GetTempPath(), "ixmevik-tests");
 
         public static Application Application { get; }
 
