@@ -16,7 +16,6 @@ namespace Microsoft.VisualBasic
 
     public enum CallType
     {
-        Method = 1,
         Get = 2,
         Let = 4,
         Set = 8
@@ -55,19 +54,14 @@ namespace Microsoft.VisualBasic
     {
         public static object CallByName(object objectRef, string procName, CallType useCallType, params object[] args)
         {
-            Type type = objectRef.GetType();
-            switch (useCallType)
+            PropertyInfo property = objectRef.GetType().GetProperty(procName);
+            if (useCallType == CallType.Get)
             {
-                case CallType.Get:
-                    return type.GetProperty(procName).GetValue(objectRef, null);
-                case CallType.Let:
-                case CallType.Set:
-                    PropertyInfo property = type.GetProperty(procName);
-                    property.SetValue(objectRef, Convert.ChangeType(args[0], property.PropertyType), null);
-                    return null;
-                default:
-                    return type.GetMethod(procName).Invoke(objectRef, args);
+                return property.GetValue(objectRef, null);
             }
+
+            property.SetValue(objectRef, Convert.ChangeType(args[0], property.PropertyType), null);
+            return null;
         }
     }
 }

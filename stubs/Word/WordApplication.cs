@@ -81,7 +81,7 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    public class Documents : IEnumerable
+    public class Documents
     {
         private readonly Application _application;
         private readonly List<Document> _documents = new List<Document>();
@@ -91,8 +91,6 @@ namespace Microsoft.Office.Interop.Word
         internal Document Active => _documents.LastOrDefault();
 
         public int Count => _documents.Count;
-
-        public IEnumerator GetEnumerator() => _documents.ToList().GetEnumerator();
 
         public Document Open(ref object fileName, ref object confirmConversions, ref object readOnly, ref object addToRecentFiles,
             ref object passwordDocument, ref object passwordTemplate, ref object revert, ref object writePasswordDocument,
@@ -133,8 +131,6 @@ namespace Microsoft.Office.Interop.Word
         private readonly Pane _pane;
 
         internal Panes(Pane pane) => _pane = pane;
-
-        public int Count => 1;
 
         public Pane this[int index] => _pane;
     }

@@ -114,8 +114,6 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public int Count => _styles.Count;
-
         public Style this[object index] => Find(index);
 
         internal Style Add(string name)

@@ -25,10 +25,6 @@ namespace Microsoft.Office.Interop.Word
 
         internal ListTemplates(IEnumerable<ListTemplate> templates) => _templates = templates.ToList();
 
-        public int Count => _templates.Count;
-
-        public ListTemplate this[int index] => _templates[index - 1];
-
         public IEnumerator GetEnumerator() => _templates.GetEnumerator();
     }
 
@@ -64,8 +60,6 @@ namespace Microsoft.Office.Interop.Word
     public class ListLevels : IEnumerable
     {
         private readonly List<ListLevel> _levels = Enumerable.Range(1, 9).Select(i => new ListLevel { NumberFormat = $"%{i}." }).ToList();
-
-        public int Count => _levels.Count;
 
         public ListLevel this[int index] => _levels[index - 1];
 

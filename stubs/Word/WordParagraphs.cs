@@ -30,8 +30,6 @@ namespace Microsoft.Office.Interop.Word
 
         public int Count => Items().Count;
 
-        public Paragraph First => Items().First();
-
         public Paragraph this[int index] => Items()[index - 1];
 
         public IEnumerator GetEnumerator() => Items().Where(p => p.Exists).GetEnumerator();
@@ -80,8 +78,6 @@ namespace Microsoft.Office.Interop.Word
         public WdParagraphAlignment Alignment { get => _mark.Para.Alignment; set => _mark.Para.Alignment = value; }
 
         public WdOutlineLevel OutlineLevel => _mark.Para.Style.OutlineLevel;
-
-        public TabStops TabStops => new TabStops(_mark.Para.Tabs);
 
         public object get_Style() => _mark.Para.Style;
 
@@ -134,7 +130,7 @@ namespace Microsoft.Office.Interop.Word
         public WdTabLeader Leader { get; }
     }
 
-    public class TabStops : IEnumerable
+    public class TabStops
     {
         private readonly List<TabStop> _tabs;
 
@@ -154,8 +150,6 @@ namespace Microsoft.Office.Interop.Word
             _tabs.Sort((x, y) => x.Position.CompareTo(y.Position));
             return tab;
         }
-
-        public IEnumerator GetEnumerator() => _tabs.GetEnumerator();
     }
 
     public class Borders
@@ -232,8 +226,6 @@ namespace Microsoft.Office.Interop.Word
         private List<Field> Items() => _range == null
             ? new List<Field>()
             : Enumerable.Range(_range.Start, _range.End - _range.Start).Select(i => _range.Story.Cells[i].Field).Where(f => f != null).Distinct().ToList();
-
-        public int Count => Items().Count;
 
         public Field this[int index] => Items()[index - 1];
 

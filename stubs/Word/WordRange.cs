@@ -137,18 +137,6 @@ namespace Microsoft.Office.Interop.Word
             return length;
         }
 
-        public void Collapse(ref object direction)
-        {
-            if ((WdCollapseDirection)direction == WdCollapseDirection.wdCollapseStart)
-            {
-                End = Start;
-            }
-            else
-            {
-                Start = End;
-            }
-        }
-
         public void set_Style(ref object style)
         {
             Style found = Document.Styles.Find(style);

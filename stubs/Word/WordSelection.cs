@@ -95,7 +95,7 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public new void Collapse(ref object direction)
+        public void Collapse(ref object direction)
         {
             int at = (WdCollapseDirection)direction == WdCollapseDirection.wdCollapseStart ? Start : End;
             MoveTo(Story, at, at);
