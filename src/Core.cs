@@ -1,6 +1,4 @@
-/// <summary>
-/// The namespace of the add-in's core pieces, which SectionDetails and SelectionSort use.
-/// </summary>
+// The namespace of the add-in's core pieces, which SectionDetails and SelectionSort use.
 namespace Ixmevik.Core
 {
 }

@@ -11,7 +11,7 @@ namespace Ixmevik
     /// The add-in that Word loads: it keeps Word's application, loads the settings and builds the ribbon
     /// when it starts, and saves the settings when Word unloads it.
     /// </summary>
-    public sealed partial class SpecDocument : Microsoft.Office.Tools.AddInBase
+    public sealed class SpecDocument : Microsoft.Office.Tools.AddInBase
     {
         #region Constructor
 

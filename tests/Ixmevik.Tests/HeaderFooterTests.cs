@@ -46,20 +46,22 @@ namespace Ixmevik.Tests
         private static Range Footer(Document document, WdHeaderFooterIndex index) => document.Sections[1].Footers[index].Range;
 
         [Fact]
-        public void CscHeaderSimplexWithPagesLinesAndFooter()
+        public void CscHeaderDuplexWithPagesLinesAndFooter()
         {
-            Document document = OpenSection(3);
-            Settings(true, false, false, true);
+            Document document = OpenSection(60);
+            Settings(true, false, false, false);
             UserSettings.CurrentSettings.ArticlesTextCaseType = TextCaseType.UpperCase;
             Run();
 
             Range header = Header(document, WdHeaderFooterIndex.wdHeaderFooterPrimary);
-            Assert.Equal(new[] { "Zalvedor Tower\tSection 03 30 00", "Montreal\tCAST-IN-PLACE CONCRETE", "\tPage 1 of 1", string.Empty }, Word.Texts(header));
+            Assert.Equal(new[] { "Zalvedor Tower\tSection 03 30 00", "Montreal\tCAST-IN-PLACE CONCRETE", "\tPage 1 of 2", string.Empty }, Word.Texts(header));
             Assert.Equal(new[] { WdFieldType.wdFieldPage, WdFieldType.wdFieldNumPages }, header.Fields.Cast<Field>().Select(f => f.Type).ToArray());
             Assert.True(header.Paragraphs[1].Range.Borders[WdBorderType.wdBorderTop].Visible);
             Assert.False(header.Paragraphs[2].Range.Borders[WdBorderType.wdBorderTop].Visible);
             Assert.True(header.Paragraphs[4].Range.Borders[WdBorderType.wdBorderTop].Visible);
-            Assert.Equal(string.Empty, Header(document, WdHeaderFooterIndex.wdHeaderFooterEvenPages).Text.TrimEnd('\r'));
+            Range even = Header(document, WdHeaderFooterIndex.wdHeaderFooterEvenPages);
+            Assert.Equal(new[] { "Section 03 30 00\tZalvedor Tower", "CAST-IN-PLACE CONCRETE\tMontreal", "Page 1 of 2", string.Empty }, Word.Texts(even));
+            Assert.True(even.Paragraphs[1].Range.Borders[WdBorderType.wdBorderTop].Visible);
 
             TabStops tabs = document.Styles[WdBuiltinStyle.wdStyleHeader].ParagraphFormat.TabStops;
             Assert.Equal(1, tabs.Count);
@@ -69,6 +71,7 @@ namespace Ixmevik.Tests
             Range footer = Footer(document, WdHeaderFooterIndex.wdHeaderFooterPrimary);
             Assert.Equal("033000\tIssued for Tender\tCast-in-Place Concrete\r", footer.Text);
             Assert.True(footer.Paragraphs[1].Range.Borders[WdBorderType.wdBorderTop].Visible);
+            Assert.Equal("Cast-in-Place Concrete\tIssued for Tender\t033000\r", Footer(document, WdHeaderFooterIndex.wdHeaderFooterEvenPages).Text);
             Assert.Equal("Paragraph 1", document.Paragraphs[1].Range.Text.TrimEnd('\r'));
             Word.Close(document);
         }
@@ -87,8 +90,6 @@ namespace Ixmevik.Tests
                 Word.Texts(Header(document, WdHeaderFooterIndex.wdHeaderFooterEvenPages)));
             Assert.Equal(2, document.Styles[WdBuiltinStyle.wdStyleHeader].ParagraphFormat.TabStops.Count);
 
-            Assert.Equal("033000\tIssued for Tender\tCast-in-Place Concrete\r", Footer(document, WdHeaderFooterIndex.wdHeaderFooterPrimary).Text);
-            Assert.Equal("Cast-in-Place Concrete\tIssued for Tender\t033000\r", Footer(document, WdHeaderFooterIndex.wdHeaderFooterEvenPages).Text);
             Word.Close(document);
         }
 
