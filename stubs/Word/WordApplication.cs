@@ -40,16 +40,9 @@ namespace Microsoft.Office.Interop.Word
         internal void Activate(Document document)
         {
             ActiveWindow.View.Seek = WdSeekView.wdSeekMainDocument;
-            if (document == null)
+            if (document != null)
             {
-                _selection = null;
-            }
-            else if (_selection == null)
-            {
-                _selection = new Selection(document.Main);
-            }
-            else
-            {
+                _selection = _selection ?? new Selection(document.Main);
                 _selection.MoveTo(document.Main, 0, 0);
             }
         }
