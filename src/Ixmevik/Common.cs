@@ -138,6 +138,12 @@ namespace Ixmevik
             return styles.Cast<Microsoft.Office.Interop.Word.Style>().First(style => style.NameLocal == strStyleName);
         }
 
+        public static float RetrieveTextWidth(Microsoft.Office.Interop.Word.Document document)
+        {
+            var pageSetup = document.Sections.First.PageSetup;
+            return pageSetup.PageWidth - pageSetup.LeftMargin - pageSetup.RightMargin;
+        }
+
         public static string ParseSectionNumber(string str)
         {
             str = str.Replace(" ", "");

@@ -34,11 +34,11 @@ namespace Microsoft.Office.Interop.Word
 
         public IEnumerator GetEnumerator() => Items().Where(p => p.Exists).GetEnumerator();
 
-        /// <summary>Adds an empty paragraph after the range, or before the range given; the selection stays where it is.</summary>
+        /// <summary>Adds an empty paragraph after the range; the selection stays where it is.</summary>
         public Paragraph Add(ref object range)
         {
             Story story = _range.Story;
-            int at = range is Range before ? before.Start : _range.End == story.Length ? story.Length - 1 : _range.End;
+            int at = _range.End == story.Length ? story.Length - 1 : _range.End;
             Selection selection = story.Document.Application.Selection;
             int start = selection.Start, end = selection.End;
             story.Insert(at, "\r", story.FontBefore(at));
@@ -217,15 +217,14 @@ namespace Microsoft.Office.Interop.Word
         private readonly Document _document;
         private readonly Range _range;
 
-        internal Fields(Document document, Range range = null)
+        internal Fields(Document document, Range range)
         {
             _document = document;
             _range = range;
         }
 
-        private List<Field> Items() => _range == null
-            ? new List<Field>()
-            : Enumerable.Range(_range.Start, _range.End - _range.Start).Select(i => _range.Story.Cells[i].Field).Where(f => f != null).Distinct().ToList();
+        private List<Field> Items() =>
+            Enumerable.Range(_range.Start, _range.End - _range.Start).Select(i => _range.Story.Cells[i].Field).Where(f => f != null).Distinct().ToList();
 
         public Field this[int index] => Items()[index - 1];
 

@@ -16,8 +16,6 @@ namespace Microsoft.Office.Interop.Word
         public ParaFormat Para;
         public Field Field;
         public string Link;
-
-        public Cell Copy(char c) => new Cell { C = c, Font = new Dictionary<string, object>(Font), Field = Field, Link = Link };
     }
 
     /// <summary>The formatting of a paragraph, kept by its paragraph mark.</summary>

@@ -11,18 +11,6 @@ namespace Ixmevik.Formatting
     internal sealed partial class ProjectHeaderFooter
     {
         /// <summary>
-        /// Gets the width of the text between the left and right margins.
-        /// </summary>
-        private float TextWidth
-        {
-            get
-            {
-                PageSetup pageSetup = Document.Sections.First.PageSetup;
-                return pageSetup.PageWidth - pageSetup.LeftMargin - pageSetup.RightMargin;
-            }
-        }
-
-        /// <summary>
         /// Give the header and footer styles the tab stops of the CSC or NMS layout:
         /// text on the left and on the right margin, and for NMS the section name in the centre.
         /// </summary>
@@ -51,14 +39,15 @@ namespace Ixmevik.Formatting
         /// </summary>
         private void SetTabStops(object styleName, bool bCenterTab)
         {
+            float fTextWidth = Common.RetrieveTextWidth(Document);
             TabStops tabStops = Document.Styles[styleName].ParagraphFormat.TabStops;
             tabStops.ClearAll();
             if (bCenterTab)
             {
-                tabStops.Add(TextWidth / 2, ref Common.WdAlignTabCenter, ref Common.WdTabLeaderSpaces);
+                tabStops.Add(fTextWidth / 2, ref Common.WdAlignTabCenter, ref Common.WdTabLeaderSpaces);
             }
 
-            tabStops.Add(TextWidth, ref Common.WdAlignTabRight, ref Common.WdTabLeaderSpaces);
+            tabStops.Add(fTextWidth, ref Common.WdAlignTabRight, ref Common.WdTabLeaderSpaces);
         }
 
         /// <summary>

@@ -81,9 +81,7 @@ namespace Ixmevik.Formatting
             CurrentSelection.TypeText($"{section[0]}\t{section[1]}");
             if (bAppendFileDate)
             {
-                PageSetup pageSetup = Document.Sections.First.PageSetup;
-                CurrentSelection.ParagraphFormat.TabStops.Add(pageSetup.PageWidth - pageSetup.LeftMargin - pageSetup.RightMargin,
-                    ref Common.WdAlignTabRight, ref Common.WdTabLeaderDots);
+                CurrentSelection.ParagraphFormat.TabStops.Add(Common.RetrieveTextWidth(Document), ref Common.WdAlignTabRight, ref Common.WdTabLeaderDots);
                 CurrentSelection.TypeText($"\t{File.GetLastWriteTime(section[2]).ToShortDateString()}");
             }
 
