@@ -147,13 +147,15 @@ namespace Ixmevik.Tests
             Word.Write(Path.Combine(folder, "~c.docx"), "Temporary", "011000", ("Normal", "Text", 0));
             string date = File.GetLastWriteTime(concrete).ToShortDateString();
 
-            Document toc = Word.Open("Table of Contents", "000110", ("Normal", string.Empty, 0));
+            // A document with a line of text: the table starts on a new paragraph below it.
+            Document toc = Word.Open("Table of Contents", "000110", ("Normal", "TABLE OF CONTENTS", 0));
             new SpecToc(Word.AddIn).CreateTableOfContents(folder, false, false, false);
             Assert.Same(toc, Word.Application.ActiveDocument);
-            Assert.Equal(new[] { "DIVISION 03 - CONCRETE", "03 11 00\tConcrete Forming", "03 30 00\tCast-in-Place Concrete", "03 50 00\tConcrete Finishing", "DIVISION 04 - MASONRY", "04 20 00\tUnit Masonry" },
+            Assert.Equal(new[] { "TABLE OF CONTENTS", "DIVISION 03 - CONCRETE", "03 11 00\tConcrete Forming", "03 30 00\tCast-in-Place Concrete", "03 50 00\tConcrete Finishing", "DIVISION 04 - MASONRY", "04 20 00\tUnit Masonry" },
                 Word.Texts(toc.Content).Where(t => t.Length > 0));
-            Assert.Equal(WdParagraphAlignment.wdAlignParagraphCenter, toc.Paragraphs[1].Alignment);
-            Assert.Equal(WdParagraphAlignment.wdAlignParagraphLeft, toc.Paragraphs[2].Alignment);
+            Assert.Equal(WdParagraphAlignment.wdAlignParagraphLeft, toc.Paragraphs[1].Alignment);
+            Assert.Equal(WdParagraphAlignment.wdAlignParagraphCenter, toc.Paragraphs[2].Alignment);
+            Assert.Equal(WdParagraphAlignment.wdAlignParagraphLeft, toc.Paragraphs[3].Alignment);
             Assert.Equal(0, toc.Hyperlinks.Count);
             Word.Close(toc);
 
@@ -164,7 +166,7 @@ namespace Ixmevik.Tests
             new SpecToc(Word.AddIn).CreateTableOfContents(folder, true, true, true);
             var lines = Word.Texts(toc.Content).Where(t => t.Length > 0).ToList();
             Assert.Equal(39, lines.Count);
-            Assert.Equal("DIVISION 00 - PROCUREMENT AND CONTRACTING REQUIREMENTS", lines[0]);
+            Assert.Equal("DIVISION 00 - PROCUREMENT AND CONTRACTING REQUIREMENTS", Word.Texts(toc.Content)[0]);
             Assert.Equal(new[] { "DIVISION 03 - CONCRETE", "03 11 00\tConcrete Forming\t" + date, $"03 30 00\tCast-in-Place Concrete\t{date}", "03 50 00\tConcrete Finishing\t" + date },
                 lines.SkipWhile(l => !l.StartsWith("DIVISION 03")).Take(4));
             Assert.Equal(4, toc.Hyperlinks.Count);

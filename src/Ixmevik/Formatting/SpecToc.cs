@@ -45,6 +45,11 @@ namespace Ixmevik.Formatting
             Dictionary<string, string> divisions = RetrieveDivisions();
 
             Common.EndKey(_specDocument);
+            if (CurrentSelection.Paragraphs[1].Range.Start < CurrentSelection.Start)
+            {
+                CurrentSelection.TypeParagraph();
+            }
+
             foreach (string strDivision in divisions.Keys.Union(sections.Select(s => s[0].Substring(0, 2))).OrderBy(d => d))
             {
                 List<string[]> divisionSections = sections.Where(s => s[0].StartsWith(strDivision)).ToList();
