@@ -1382,8 +1382,54 @@ namespace Ixmevik.ViewModels
 
         private void DisplayEnglish()
         {
+            Title = "Zalvedor Header and Footer Macro";
             SelectTypeOfHeaderText = "Select the type of header and settings you wish, then fill in the desired project information.";
+            LayoutStyleText = "Layout Style";
+            PreviewText = "Preview";
+            SpecPageFormatText = "Spec Page Format";
+            CscStyleHeaderText = "3 or 4 Line Header (CSC Style)";
+            NmsStyleHeaderText = "3 Line Header (NMS Style)";
+            CsiStyleFooterText = "1 Line Footer (CSI Style)";
+            FooterOnlyText = "Footer Only";
+            TwoSidedPrintingText = "Two-Sided Printing";
+            SimplexText = "Simplex";
+            DuplexText = "Duplex (Two-Sided)";
+            UseSectionWordPrefixText = "Use \"Section\" Prefix";
+            AddPageText = "Add \"Page X of Y\"";
+            AddHorizontalLinesText = "Add Horizontal Lines";
+            ShowPageNumberOnLastLineText = "Show Page # on Last Header Line";
+            IncludeFooterText = "Include Footer";
+            CancelText = "Cancel";
+            ProjectText = "Project Text";
+            InputDesiredHeaderText = "Enter the header or footer text in the following boxes, as it should appear in the sections:";
+            ProjectTextLineOneText = "Line 1";
+            ProjectTextLineTwoText = "Line 2";
+            ProjectTextLineThreeText = "Line 3";
+            ProjectTextLineFourText = "Line 4";
+            ProjectDateText = "Project Date";
+            SettingsText = "Settings";
+            MultipleTextLinesText = "Multiple Text Lines";
+            SplitLongCharactersText = "Split long character strings at position (from left):";
             QuickBrownFoxText = "The quick brown fox jumps over the lazy dog.";
+            ProjectInfoCaseText = "Project Information Case";
+            SectionNameCaseText = "Section Name Case";
+            ProperCaseText = "Proper Case";
+            UpperCaseText = "UPPER CASE";
+            LowerCaseText = "lower case";
+            AsTypedText = "As Typed";
+            FontsText = "Fonts";
+            ProjectInformationFontsText = "Project Information Font:";
+            SectionInformationFontsText = "Section Information Font:";
+            EditText = "Edit";
+            FooterText = "Footer";
+            FootersText = "Footers";
+            FooterDescriptionText = "A footer line can be added to the specification, in addition to the layouts offered by CSC and NMS. Check the box above to insert a footer, and type the text to include at the left, centre and right of each footer.";
+            LeftText = "Left Text";
+            CenterText = "Center Text";
+            RightText = "Right Text";
+            AddHorizontalLineSeparatorText = "Add Horizontal Line Separator";
+            UseSameFontForAllText = "Use Same Font for All";
+            ShowThirdLineOnLastLineText = "Always Show 3rd Line on Last Line";
             FooterEscapeTypes.Clear();
             FooterEscapeTypes.Add("None");
             FooterEscapeTypes.Add("Text");
@@ -2118,8 +2164,10 @@ namespace Ixmevik.ViewModels
 
         private void DisplayFrench()
         {
+            Title = "Macro En-tête et pied de page - Zalvedor";
             SelectTypeOfHeaderText = "Sélectionner le type d’en-tête et les paramètres, puis ajouter l’information sur le projet.";
             LayoutStyleText = "Style de mise en page";
+            PreviewText = "Aperçu";
             SpecPageFormatText = "Format de page de devis";
             CscStyleHeaderText = "En-tête de 3 ou 4 lignes (Style DCC)";
             NmsStyleHeaderText = "En-tête de trois lignes (Style DDN)";
@@ -2140,6 +2188,7 @@ namespace Ixmevik.ViewModels
             ProjectTextLineTwoText = "2e ligne";
             ProjectTextLineThreeText = "3e ligne";
             ProjectTextLineFourText = "4e ligne";
+            ProjectDateText = "Date du projet";
             SettingsText = "Paramètres";
             MultipleTextLinesText = "Lignes multiples de texte";
             SplitLongCharactersText = "Diviser les longues chaînes de caractères à la position (à partir de la gauche)\u00A0:";
@@ -2155,6 +2204,7 @@ namespace Ixmevik.ViewModels
             SectionInformationFontsText = "Format de police – section:";
             EditText = "Éditer";
             FooterText = "Pied de page";
+            FootersText = "Pieds de page";
             FooterDescriptionText = "Il est possible d'ajouter une ligne de pied de page au devis, en plus des mises en page offertes par DCC et le DDN. Cocher la case ci-dessus pour insérer un pied de page, et taper le texte à inclure à gauche, au centre et à droite de chaque pied de page.";
             LeftText = "Texte de gauche";
             CenterText = "Texte de centre";

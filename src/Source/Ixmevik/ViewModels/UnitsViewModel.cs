@@ -156,6 +156,7 @@ namespace Ixmevik.ViewModels
             Metric = "SI (Metric) Only";
             Both = "Both *SI (I-P)*";
             Title = "Zalvedor Units Macro";
+            CancelText = "Cancel";
         }
 
         private void DisplayFrench()
@@ -166,6 +167,7 @@ namespace Ixmevik.ViewModels
             Metric = "SI (métrique) seulement";
             Both = "Les deux \"SI (P-L)\"";
             Title = "Macro Unités Zalvedor";
+            CancelText = "Annuler";
         }
         #endregion
     }
