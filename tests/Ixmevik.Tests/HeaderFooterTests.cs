@@ -111,17 +111,22 @@ namespace Ixmevik.Tests
             Word.Close(document);
         }
 
-        [Fact]
-        public void FooterOnlyLeavesTheHeaderEmpty()
+        [Theory]
+        [InlineData("[Filename]", "None")]
+        [InlineData("[Nom de fichier]", "Aucun")]
+        public void FooterOnlyLeavesTheHeaderEmpty(string fileName, string none)
         {
             Document document = OpenSection(3);
             Settings(false, false, false, true);
             UserSettings.CurrentSettings.HeaderFooterOnly = true;
-            UserSettings.CurrentSettings.HeaderFooterCenterText = "None";
+            UserSettings.CurrentSettings.HeaderFooterLeftText = fileName;
+            UserSettings.CurrentSettings.HeaderFooterCenterText = none;
             Run();
 
+            Range footer = Footer(document, WdHeaderFooterIndex.wdHeaderFooterPrimary);
             Assert.Equal(string.Empty, Header(document, WdHeaderFooterIndex.wdHeaderFooterPrimary).Text.TrimEnd('\r'));
-            Assert.Equal("033000\t\u00A0\tCast-in-Place Concrete\r", Footer(document, WdHeaderFooterIndex.wdHeaderFooterPrimary).Text);
+            Assert.Equal(WdFieldType.wdFieldFileName, footer.Fields[1].Type);
+            Assert.Equal($"{document.FullName}\t\u00A0\tCast-in-Place Concrete\r", footer.Text);
             Word.Close(document);
         }
 

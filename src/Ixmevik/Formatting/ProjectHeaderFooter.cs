@@ -156,6 +156,7 @@ namespace Ixmevik.Formatting
             switch (str)
             {
                 case "[Filename]":
+                case "[Nom de fichier]":
                     Document.Fields.Add(range, ref Common.WdFieldFileName, ref objFieldFormat, ref objPreserveFormatting);
                     break;
                 case "[Date]":
@@ -168,6 +169,7 @@ namespace Ixmevik.Formatting
                     range.InsertAfter(projectTitle.Value.ToString());
                     break;
                 case "None":
+                case "Aucun":
                     range.InsertAfter("\u00A0");
                     break;
                 default:

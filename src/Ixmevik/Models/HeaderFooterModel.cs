@@ -331,7 +331,7 @@ namespace Ixmevik.Models
         {
             if (str.Equals("[date]", StringComparison.OrdinalIgnoreCase))
                 return "01/01/2013";
-            if (str.Equals("[filename]", StringComparison.OrdinalIgnoreCase))
+            if (str.Equals("[filename]", StringComparison.OrdinalIgnoreCase) || str.Equals("[Nom de fichier]", StringComparison.OrdinalIgnoreCase))
                 return @"C:\....\....";
             if (str.Equals("none", StringComparison.OrdinalIgnoreCase) || str.Equals("Aucun", StringComparison.OrdinalIgnoreCase))
                 return string.Empty;

@@ -973,25 +973,29 @@ namespace Ixmevik.ViewModels
                 RefreshProjectInformationFontPreview(UserSettings.CurrentSettings.HeaderProjectOne.Font);
                 SetAllFontsToProjectOneFont();
 
-                if (_strSelectedSectionInformationFont.Equals("Section #", StringComparison.OrdinalIgnoreCase))
+                if (_strSelectedSectionInformationFont.Equals("Section #", StringComparison.OrdinalIgnoreCase) ||
+                    _strSelectedSectionInformationFont.Equals("Numéro de section", StringComparison.OrdinalIgnoreCase))
                 {
                     RefreshSectionInformationFontPreview(UserSettings.CurrentSettings.HeaderSectionNumber.Font);
                     return;
                 }
 
-                if (_strSelectedSectionInformationFont.Equals("Section Name", StringComparison.OrdinalIgnoreCase))
+                if (_strSelectedSectionInformationFont.Equals("Section Name", StringComparison.OrdinalIgnoreCase) ||
+                    _strSelectedSectionInformationFont.Equals("Nom de section", StringComparison.OrdinalIgnoreCase))
                 {
                     RefreshSectionInformationFontPreview(UserSettings.CurrentSettings.HeaderSectionName.Font);
                     return;
                 }
 
-                if (_strSelectedSectionInformationFont.Equals("Page #", StringComparison.OrdinalIgnoreCase))
+                if (_strSelectedSectionInformationFont.Equals("Page #", StringComparison.OrdinalIgnoreCase) ||
+                    _strSelectedSectionInformationFont.Equals("Numéro de page", StringComparison.OrdinalIgnoreCase))
                 {
                     RefreshSectionInformationFontPreview(UserSettings.CurrentSettings.HeaderPageNumber.Font);
                     return;
                 }
 
-                if (_strSelectedSectionInformationFont.Equals("Footer Text", StringComparison.OrdinalIgnoreCase))
+                if (_strSelectedSectionInformationFont.Equals("Footer Text", StringComparison.OrdinalIgnoreCase) ||
+                    _strSelectedSectionInformationFont.Equals("Pied de page", StringComparison.OrdinalIgnoreCase))
                 {
                     RefreshSectionInformationFontPreview(UserSettings.CurrentSettings.HeaderFooterText.Font);
                 }
@@ -1041,7 +1045,8 @@ namespace Ixmevik.ViewModels
 
         public void ShowSectionInformationFontDialog()
         {
-            if (_strSelectedSectionInformationFont.Equals("Section #", StringComparison.OrdinalIgnoreCase))
+            if (_strSelectedSectionInformationFont.Equals("Section #", StringComparison.OrdinalIgnoreCase) ||
+                _strSelectedSectionInformationFont.Equals("Numéro de section", StringComparison.OrdinalIgnoreCase))
             {
                 Font font = UserSettings.CurrentSettings.HeaderSectionNumber.Font;
                 if (!ShowFontDialog(ref font)) return;
@@ -1051,7 +1056,8 @@ namespace Ixmevik.ViewModels
                 return;
             }
 
-            if (_strSelectedSectionInformationFont.Equals("Section Name", StringComparison.OrdinalIgnoreCase))
+            if (_strSelectedSectionInformationFont.Equals("Section Name", StringComparison.OrdinalIgnoreCase) ||
+                _strSelectedSectionInformationFont.Equals("Nom de section", StringComparison.OrdinalIgnoreCase))
             {
                 Font font = UserSettings.CurrentSettings.HeaderSectionName.Font;
                 if (!ShowFontDialog(ref font)) return;
@@ -1061,7 +1067,8 @@ namespace Ixmevik.ViewModels
                 return;
             }
 
-            if (_strSelectedSectionInformationFont.Equals("Page #", StringComparison.OrdinalIgnoreCase))
+            if (_strSelectedSectionInformationFont.Equals("Page #", StringComparison.OrdinalIgnoreCase) ||
+                _strSelectedSectionInformationFont.Equals("Numéro de page", StringComparison.OrdinalIgnoreCase))
             {
                 Font font = UserSettings.CurrentSettings.HeaderPageNumber.Font;
                 if (!ShowFontDialog(ref font)) return;
@@ -1071,7 +1078,8 @@ namespace Ixmevik.ViewModels
                 return;
             }
 
-            if (_strSelectedSectionInformationFont.Equals("Footer Text", StringComparison.OrdinalIgnoreCase))
+            if (_strSelectedSectionInformationFont.Equals("Footer Text", StringComparison.OrdinalIgnoreCase) ||
+                _strSelectedSectionInformationFont.Equals("Pied de page", StringComparison.OrdinalIgnoreCase))
             {
                 Font font = UserSettings.CurrentSettings.HeaderFooterText.Font;
                 if (!ShowFontDialog(ref font)) return;
