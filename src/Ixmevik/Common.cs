@@ -151,7 +151,7 @@ namespace Ixmevik
             {
                 if(str.Length>6)
                     return string.Format("{0} {1} {2}.{3}",
-                        str.Substring(0, 2), str.Substring(2, 2),str.Substring(4, 2),str.Substring(6,2));
+                        str.Substring(0, 2), str.Substring(2, 2),str.Substring(4, 2),str.Substring(6, Math.Min(2, str.Length - 6)));
                 return string.Format("{0} {1} {2}",str.Substring(0,2), str.Substring(2,2),str.Substring(4,2));
             }
             return str;

@@ -3,6 +3,7 @@ namespace Ixmevik.Settings
     using System;
     using System.Globalization;
     using System.IO;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Threading;
     using SerializableFont = Ixmevik.Formatting.SerializableFont;
@@ -70,7 +71,7 @@ namespace Ixmevik.Settings
 
             using (FileStream fileStream = File.Open(string.Format("{0}{1}", SettingsPath, FileName), FileMode.Open))
             {
-                var binaryFormatter = new BinaryFormatter();
+                var binaryFormatter = new BinaryFormatter { Binder = new SettingsBinder() };
                 CurrentSettings = (MacroSettings) binaryFormatter.Deserialize(fileStream);
                 fileStream.Close();
 
@@ -235,6 +236,26 @@ namespace Ixmevik.Settings
             CurrentSettings.FormattingParts = new SerializableFont();
             CurrentSettings.FormattingArticles = new SerializableFont();
             CurrentSettings.FormattingDefault = new SerializableFont();
+        }
+
+        /// <summary>
+        ///     Lets the settings file give back only the types that the settings are made of, so that reading it
+        ///     creates no other type.
+        /// </summary>
+        private sealed class SettingsBinder : SerializationBinder
+        {
+            private static readonly Type[] SettingsTypes = { typeof(MacroSettings), typeof(SerializableFont), typeof(Enumerations.TextCaseType) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Array.Find(SettingsTypes, settingsType => settingsType.FullName == typeName);
+                if (type == null)
+                {
+                    throw new SerializationException(string.Format("The settings file holds a type that is not a setting: {0}", typeName));
+                }
+
+                return type;
+            }
         }
     }
 }

@@ -194,7 +194,7 @@ namespace Ixmevik.Views {
 }
 
 namespace Ixmevik.ViewModels {
-    class CleanupViewModel {
+    class CleanupViewModel : INotifyPropertyChanged {
         private bool _bRemoveOrLinesSelected = false;
         private bool _bRemoveSquareBracketsSelected = false;
         private bool _bDeleteUnderlineCharactersSelected = false;

@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.Word
         internal static readonly Dictionary<string, object> Defaults = new Dictionary<string, object>
         {
             { "AllCaps", 0 }, { "Animation", WdAnimation.wdAnimationNone }, { "Bold", 0 }, { "BoldBi", 0 },
-            { "Color", WdColor.wdColorAutomatic }, { "DoubleStrikeThrough", 0 }, { "Emboss", 0 },
+            { "Color", WdColor.wdColorAutomatic }, { "DiacriticColor", WdColor.wdColorAutomatic }, { "DoubleStrikeThrough", 0 }, { "Emboss", 0 },
             { "EmphasisMark", WdEmphasisMark.wdEmphasisMarkNone }, { "Engrave", 0 }, { "Hidden", 0 }, { "Italic", 0 },
             { "ItalicBi", 0 }, { "Kerning", 0f }, { "Name", "Times New Roman" }, { "Outline", 0 }, { "Scaling", 100 },
             { "Shadow", 0 }, { "SmallCaps", 0 }, { "StrikeThrough", 0 }, { "Subscript", 0 }, { "Superscript", 0 },
@@ -85,6 +85,7 @@ namespace Microsoft.Office.Interop.Word
         public int Bold { get => Get<int>(); set => Set(value); }
         public int BoldBi { get => Get<int>(); set => Set(value); }
         public WdColor Color { get => Get<WdColor>(); set => Set(value); }
+        public WdColor DiacriticColor { get => Get<WdColor>(); set => Set(value); }
         public int DoubleStrikeThrough { get => Get<int>(); set => Set(value); }
         public int Emboss { get => Get<int>(); set => Set(value); }
         public WdEmphasisMark EmphasisMark { get => Get<WdEmphasisMark>(); set => Set(value); }

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Ixmevik.CopyProtection;
 using Ixmevik.Enumerations;
 using Ixmevik.Settings;
@@ -47,7 +49,22 @@ namespace Ixmevik.Tests
             Assert.Equal(33, UserSettings.CurrentSettings.HeaderSplitCount);
             Assert.Equal(TextCaseType.LowerCase, UserSettings.CurrentSettings.TextCaseTypeParts);
             Assert.Equal("Arial", UserSettings.CurrentSettings.HeaderProjectOne.Font.Name);
-            UserSettings.SetupDefaultSettings();
+
+            // A settings file that holds anything but the settings is refused before it is read.
+            using (FileStream stream = File.Create(UserSettings.LicenseKeyFileNameAndPath.Replace("LicenseKey.bin", "dsm09013015.dat")))
+            {
+                new BinaryFormatter().Serialize(stream, new System.Collections.ArrayList { 33 });
+            }
+
+            try
+            {
+                Assert.Throws<SerializationException>(() => UserSettings.Load());
+            }
+            finally
+            {
+                UserSettings.SetupDefaultSettings();
+                UserSettings.Save();
+            }
         }
 
         [Fact]

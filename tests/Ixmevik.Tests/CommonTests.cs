@@ -12,6 +12,7 @@ namespace Ixmevik.Tests
         [InlineData("033000", "03 30 00")]
         [InlineData("03 30 00", "03 30 00")]
         [InlineData("03300010", "03 30 00.10")]
+        [InlineData("0330001", "03 30 00.1")]
         [InlineData("0330", "0330")]
         [InlineData("03300A", "03300A")]
         public void ParseSectionNumberGroupsTheDigits(string number, string expected)

@@ -21,6 +21,7 @@ namespace Ixmevik.Tests
             Document document = Word.Open("Concrete", "033000",
                 ("Heading 1", "GENERAL", 0), ("Heading 2", "SUMMARY", 0), ("Heading 3", "Section includes", 0), ("Heading 4", "Forms", 0));
             UserSettings.SetupDefaultSettings();
+            UserSettings.CurrentSettings.HeaderFiveListFormat = "%i.";
             var numbers = new ParagraphNumbers(Word.AddIn);
 
             numbers.ChangeToCsi();
@@ -30,6 +31,7 @@ namespace Ixmevik.Tests
             Assert.Equal("%4.", levels[4].NumberFormat);
             Assert.Equal(WdListNumberStyle.wdListNumberStyleArabic, levels[4].NumberStyle);
             Assert.Equal("Heading 3", levels[3].LinkedStyle);
+            Assert.Equal(WdListNumberStyle.wdListNumberStyleLowercaseRoman, levels[5].NumberStyle);
 
             numbers.ChangeToCsc();
             levels = document.Paragraphs[4].Range.ListFormat.ListTemplate.ListLevels;
@@ -38,6 +40,7 @@ namespace Ixmevik.Tests
             Assert.Equal(".%4", levels[4].NumberFormat);
             Assert.Equal("Part %1", levels[1].NumberFormat);
             Word.Close(document);
+            UserSettings.SetupDefaultSettings();
         }
 
         [Fact]

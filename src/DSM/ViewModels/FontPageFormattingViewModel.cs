@@ -465,7 +465,8 @@ namespace Ixmevik.ViewModels
         /// <returns>Result of the dialog.</returns>
         private bool ShowFontDialog(ref Font font)
         {
-            var dlg = new System.Windows.Forms.FontDialog { Font = new System.Drawing.Font(font.Name, font.Size, RetrieveFontStyle(font)) };
+            using var drawingFont = new System.Drawing.Font(font.Name, font.Size, RetrieveFontStyle(font));
+            using var dlg = new System.Windows.Forms.FontDialog { Font = drawingFont };
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
             {
                 return false;

@@ -71,7 +71,7 @@ namespace Ixmevik.ViewModels
             set
             {
                 _strCscFormat = value;
-                RaisePropertyChanged("_strCscFormat");
+                RaisePropertyChanged("CscFormatText");
             }
         }
 

@@ -86,7 +86,7 @@ namespace Ixmevik.UserControls
             int value;
             Int32.TryParse(_tbx.Text, out value);
 
-            if (value <= 0 || value >= 100)
+            if (value <= 0 || value > 100)
             {
                 _tbx.Text = "40";
                 RaiseOnValueChanged();

@@ -86,7 +86,7 @@ namespace Ixmevik.ViewModels
 
         private void DisplayFrench()
         {
-            TitleText = "Section Details";
+            TitleText = "Détails de la section";
             SectionNameText = "Nom de la section";
             SectionNumberText = "Section #";
             CancelText = "Annuler";

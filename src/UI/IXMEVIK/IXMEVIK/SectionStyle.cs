@@ -297,7 +297,7 @@ namespace Ixmevik
                 {
                     if (strRet.Length > 1)
                     {
-                        if (strRet[strRet.Length - 1] != '1')
+                        if (strRet[strRet.Length - 1] != 'A')
                             strRet.Append("%A");
                     }
                     else
@@ -307,7 +307,7 @@ namespace Ixmevik
                 {
                     if (strRet.Length > 1)
                     {
-                        if (strRet[strRet.Length - 1] != '1')
+                        if (strRet[strRet.Length - 1] != 'a')
                             strRet.Append("%a");
                     }
                     else
@@ -669,7 +669,7 @@ namespace Ixmevik
                 return WdListNumberStyle.wdListNumberStyleLegalLZ;
             if (strFormat.StartsWith("%1") || strFormat.StartsWith("%2") || strFormat.StartsWith("%3") || strFormat.StartsWith("%4") || strFormat.StartsWith("%5") || strFormat.StartsWith("%6") || strFormat.StartsWith("%7") || strFormat.StartsWith("%8") || strFormat.StartsWith("%9"))
                 return WdListNumberStyle.wdListNumberStyleArabic;
-            if (strFormat.EndsWith("%a") || strFormat.EndsWith("%b") || strFormat.EndsWith("%c") || strFormat.EndsWith("%d") || strFormat.EndsWith("%e") || strFormat.EndsWith("%f") || strFormat.EndsWith("%g") || strFormat.EndsWith("%h") || strFormat.EndsWith("%i"))
+            if (strFormat.EndsWith("%a") || strFormat.EndsWith("%b") || strFormat.EndsWith("%c") || strFormat.EndsWith("%d") || strFormat.EndsWith("%e") || strFormat.EndsWith("%f") || strFormat.EndsWith("%g") || strFormat.EndsWith("%h"))
                 return WdListNumberStyle.wdListNumberStyleLowercaseLetter;
             if (strFormat.EndsWith("%A") || strFormat.EndsWith("%B") || strFormat.EndsWith("%C") || strFormat.EndsWith("%D") || strFormat.EndsWith("%E") || strFormat.EndsWith("%F") || strFormat.EndsWith("%G") || strFormat.EndsWith("%H"))
                 return WdListNumberStyle.wdListNumberStyleUppercaseLetter;

@@ -395,6 +395,7 @@ namespace Ixmevik.Formatting
             oFont.Bold = _nBold;
             oFont.BoldBi = _nBoldBi;
             oFont.Color = (Word.WdColor) _nColor;
+            oFont.DiacriticColor = (Word.WdColor) _nDiacriticColor;
             oFont.DoubleStrikeThrough = _nDoubleStrikeThrough;
             oFont.Emboss = _nEmboss;
             oFont.EmphasisMark = (Word.WdEmphasisMark) _nEmphasisMark;
@@ -439,6 +440,7 @@ namespace Ixmevik.Formatting
                 oFont.Bold = _nBold;
                 oFont.BoldBi = _nBoldBi;
                 oFont.Color = (Word.WdColor) _nColor;
+                oFont.DiacriticColor = (Word.WdColor) _nDiacriticColor;
                 oFont.DoubleStrikeThrough = _nDoubleStrikeThrough;
                 oFont.Emboss = _nEmboss;
                 oFont.EmphasisMark = (Word.WdEmphasisMark) _nEmphasisMark;
@@ -477,6 +479,7 @@ namespace Ixmevik.Formatting
                 _nBold = value.Bold;
                 _nBoldBi = value.BoldBi;
                 _nColor = (int) value.Color;
+                _nDiacriticColor = (int) value.DiacriticColor;
                 _nDoubleStrikeThrough = value.DoubleStrikeThrough;
                 _nEmboss = value.Emboss;
                 _nEmphasisMark = (int)value.EmphasisMark;
