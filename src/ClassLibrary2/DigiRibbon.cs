@@ -187,11 +187,17 @@ namespace Ixmevik
             catch (Exception exception)
             {
                 Common.LogErrorMessage(exception.Message);
+                MessageBox.Show(exception.Message);
             }
         }
 
         private void PerformEditingMacrosMultiple()
         {
+            if (string.IsNullOrEmpty(UserSettings.CurrentSettings.MainLastFolder))
+            {
+                return;
+            }
+
             string[] files = Directory.GetFiles(UserSettings.CurrentSettings.MainLastFolder);
             string strDocumentName = string.Empty;
             string strDocumentNumber = string.Empty;
@@ -267,110 +273,124 @@ namespace Ixmevik
             }
 
             Globals.SpecDocument.Application.ScreenUpdating = false;
-            foreach (string filename in files)
+            try
             {
-                // Do not open any temporary files
-                if (filename.IndexOf('~') != -1)
+                foreach (string filename in files)
                 {
-                    continue;
-                }
-
-                if (!filename.ToUpper().EndsWith(".DOC") && !filename.ToUpper().EndsWith(".DOCX"))
-                {
-                    continue;
-                }
-
-                Common.OpenDocument(Globals.SpecDocument, filename);
-
-                if (UserSettings.CurrentSettings.MainRunHeaderFooter)
-                {
-                    this.RetrieveDocumentNameAndNumber(out strDocumentName, out strDocumentNumber);
-                    ProjectHeaderFooter headerFooter = new ProjectHeaderFooter(Globals.SpecDocument);
-                    headerFooter.Update(Common.CreateZalvedorHeaderFooter(Globals.SpecDocument));
-                }
-
-                if (filename.ToUpper().EndsWith(LongTableOfContentsFileName.ToUpper())
-                    || filename.ToUpper().EndsWith(ShortTableOfContentsFileName.ToUpper()))
-                {
-                    Globals.SpecDocument.Application.ActiveDocument.Close(
-                        ref Common.WdSaveChanges,
-                        ref Common.TypeMissing,
-                        ref Common.TypeMissing);
-
-                    continue;
-                }
-
-                if (UserSettings.CurrentSettings.MainRunParagraphNumbers)
-                {
-                    ParagraphNumbers paraNum = new ParagraphNumbers(Globals.SpecDocument);
-                    if (UserSettings.CurrentSettings.ParagraphNumbersCsc)
+                    // Do not open any temporary files
+                    if (filename.IndexOf('~') != -1)
                     {
-                        paraNum.ChangeToCsc();
+                        continue;
                     }
-                    else
+
+                    if (!filename.ToUpper().EndsWith(".DOC") && !filename.ToUpper().EndsWith(".DOCX"))
                     {
-                        paraNum.ChangeToCsi();
+                        continue;
                     }
-                }
 
-                if (UserSettings.CurrentSettings.MainRunSpecNotes)
-                {
-                    SpecNotes.Visibility(Globals.SpecDocument, UserSettings.CurrentSettings.SpecNoteOnScreenVisible);
-                    SpecNotes.Printable(Globals.SpecDocument, UserSettings.CurrentSettings.SpecNotePrintModeVisible);
-                    if (UserSettings.CurrentSettings.SpecNotePermanentlyRemove)
+                    var document = Common.OpenDocument(Globals.SpecDocument, filename);
+                    try
                     {
-                        Formatting.SpecNotes.DeleteNotes(Globals.SpecDocument);
-                    }
-                }
+                        this.RetrieveDocumentNameAndNumber(out strDocumentName, out strDocumentNumber);
 
-                if (UserSettings.CurrentSettings.MainRunUnitsOfMeasurement)
-                {
-                    if (UserSettings.CurrentSettings.UnitsMetic)
+                        if (UserSettings.CurrentSettings.MainRunHeaderFooter)
+                        {
+                            ProjectHeaderFooter headerFooter = new ProjectHeaderFooter(Globals.SpecDocument);
+                            headerFooter.Update(Common.CreateZalvedorHeaderFooter(Globals.SpecDocument));
+                        }
+
+                        if (filename.ToUpper().EndsWith(LongTableOfContentsFileName.ToUpper())
+                            || filename.ToUpper().EndsWith(ShortTableOfContentsFileName.ToUpper()))
+                        {
+                            Globals.SpecDocument.Application.ActiveDocument.Close(
+                                ref Common.WdSaveChanges,
+                                ref Common.TypeMissing,
+                                ref Common.TypeMissing);
+
+                            continue;
+                        }
+
+                        if (UserSettings.CurrentSettings.MainRunParagraphNumbers)
+                        {
+                            ParagraphNumbers paraNum = new ParagraphNumbers(Globals.SpecDocument);
+                            if (UserSettings.CurrentSettings.ParagraphNumbersCsc)
+                            {
+                                paraNum.ChangeToCsc();
+                            }
+                            else
+                            {
+                                paraNum.ChangeToCsi();
+                            }
+                        }
+
+                        if (UserSettings.CurrentSettings.MainRunSpecNotes)
+                        {
+                            SpecNotes.Visibility(Globals.SpecDocument, UserSettings.CurrentSettings.SpecNoteOnScreenVisible);
+                            SpecNotes.Printable(Globals.SpecDocument, UserSettings.CurrentSettings.SpecNotePrintModeVisible);
+                            if (UserSettings.CurrentSettings.SpecNotePermanentlyRemove)
+                            {
+                                Formatting.SpecNotes.DeleteNotes(Globals.SpecDocument);
+                            }
+                        }
+
+                        if (UserSettings.CurrentSettings.MainRunUnitsOfMeasurement)
+                        {
+                            if (UserSettings.CurrentSettings.UnitsMetic)
+                            {
+                                Formatting.SpecUnits.ChangeUnitsToSi(Globals.SpecDocument);
+                            }
+                            else if (UserSettings.CurrentSettings.UnitsInchPound)
+                            {
+                                Formatting.SpecUnits.ChangeUnitsToIp(Globals.SpecDocument);
+                            }
+                            else if (UserSettings.CurrentSettings.UnitsBoth)
+                            {
+                                Formatting.SpecUnits.KeepBothUnits(Globals.SpecDocument);
+                            }
+                        }
+
+                        if (UserSettings.CurrentSettings.MainRunSectionCleanUp)
+                        {
+                            SpecCleanup id = new SpecCleanup(Globals.SpecDocument);
+                            id.Cleanup();
+                        }
+
+                        if (UserSettings.CurrentSettings.MainRunPageFontFormatting)
+                        {
+                            SpecFormatting formatting = new SpecFormatting(Globals.SpecDocument);
+                            formatting.Update();
+                        }
+
+                        if (UserSettings.CurrentSettings.MainRunSectionNameNumber)
+                        {
+                            SectionDetails details = new SectionDetails(Globals.SpecDocument);
+                            details.Update(strDocumentName, strDocumentNumber);
+                        }
+
+                        if (UserSettings.CurrentSettings.MainRunThirdPartyFormatting)
+                        {
+                            SectionStyle formatting= new SectionStyle(Globals.SpecDocument);
+                            formatting.Update(true);
+                        }
+
+
+                        Globals.SpecDocument.Application.ActiveDocument.Close(
+                            ref Common.WdSaveChanges,
+                            ref Common.TypeMissing,
+                            ref Common.TypeMissing);
+                    }
+                    catch
                     {
-                        Formatting.SpecUnits.ChangeUnitsToSi(Globals.SpecDocument);
-                    }
-                    else if (UserSettings.CurrentSettings.UnitsInchPound)
-                    {
-                        Formatting.SpecUnits.ChangeUnitsToIp(Globals.SpecDocument);
-                    }
-                    else if (UserSettings.CurrentSettings.UnitsBoth)
-                    {
-                        Formatting.SpecUnits.KeepBothUnits(Globals.SpecDocument);
+                        // The step that failed leaves its document unsaved.
+                        document.Close(ref Common.WdDoNotSaveChanges, ref Common.TypeMissing, ref Common.TypeMissing);
+                        throw;
                     }
                 }
-
-                if (UserSettings.CurrentSettings.MainRunSectionCleanUp)
-                {
-                    SpecCleanup id = new SpecCleanup(Globals.SpecDocument);
-                    id.Cleanup();
-                }
-
-                if (UserSettings.CurrentSettings.MainRunPageFontFormatting)
-                {
-                    SpecFormatting formatting = new SpecFormatting(Globals.SpecDocument);
-                    formatting.Update();
-                }
-
-                if (UserSettings.CurrentSettings.MainRunSectionNameNumber)
-                {
-                    SectionDetails details = new SectionDetails(Globals.SpecDocument);
-                    details.Update(strDocumentName, strDocumentNumber);
-                }
-
-                if (UserSettings.CurrentSettings.MainRunThirdPartyFormatting)
-                {
-                    SectionStyle formatting= new SectionStyle(Globals.SpecDocument);
-                    formatting.Update(true);
-                }
-
-
-                Globals.SpecDocument.Application.ActiveDocument.Close(
-                    ref Common.WdSaveChanges,
-                    ref Common.TypeMissing,
-                    ref Common.TypeMissing);
             }
-
-            Globals.SpecDocument.Application.ScreenUpdating = true;
+            finally
+            {
+                Globals.SpecDocument.Application.ScreenUpdating = true;
+            }
 
             new FinishedView(true).ShowDialog();
         }
@@ -428,7 +448,7 @@ namespace Ixmevik
                     continue;
                 }
 
-                if (filename.EndsWith(".doc") || filename.EndsWith(".docx"))
+                if (filename.ToUpper().EndsWith(".DOC") || filename.ToUpper().EndsWith(".DOCX"))
                 {
                     Globals.SpecDocument.Application.ActivePrinter = dialog.PrinterSettings.PrinterName;
                     Globals.SpecDocument.Application.PrintOut(

@@ -31,13 +31,16 @@ namespace Ixmevik.Tests
             UserSettings.CurrentSettings.CleanupDeleteUnderlineCharacters = true;
             UserSettings.CurrentSettings.CleanupRemoveSpecNotes = true;
             UserSettings.CurrentSettings.CleanupStartSpellCheck = true;
+            Word.Application.ActiveWindow.View.ShowHiddenText = false;
             try
             {
                 new SpecCleanup(Word.AddIn).Cleanup();
                 Assert.Equal(new[] { "PART 1 GENERAL", "Concrete 25 MPa ", "Finish:  broom", "or END" }, Word.Texts(document.Content));
+                Assert.False(Word.Application.ActiveWindow.View.ShowHiddenText);
             }
             finally
             {
+                Word.Application.ActiveWindow.View.ShowHiddenText = true;
                 UserSettings.SetupDefaultSettings();
                 Word.Close(document);
             }
@@ -103,13 +106,14 @@ namespace Ixmevik.Tests
             Word.Write(Path.Combine(folder, "b.docx"), "Unit Masonry", "042000.01", ("Normal", "Text", 0));
             Word.Write(Path.Combine(folder, "c.docx"), string.Empty, string.Empty, ("Normal", "Text", 0));
             Word.Write(Path.Combine(folder, "~d.docx"), "Temporary", "011000", ("Normal", "Text", 0));
+            Word.Write(Path.Combine(folder, "e.docx"), "Formwork", string.Empty, ("Normal", "Text", 0));
 
             int openDocuments = Word.Application.Documents.Count;
             FileNameToggle.ChangeFileName(Word.AddIn, folder, false);
-            Assert.Equal(new[] { "033000.docx", "042000.01.docx", "c.docx", "~d.docx" }, Names(folder));
+            Assert.Equal(new[] { "033000.docx", "042000.01.docx", "c.docx", "e.docx", "~d.docx" }, Names(folder));
 
             FileNameToggle.ChangeFileName(Word.AddIn, folder, true);
-            Assert.Equal(new[] { "033000 - Cast-in-Place Concrete.docx", "042000.01 - Unit Masonry.docx", "c.docx", "~d.docx" }, Names(folder));
+            Assert.Equal(new[] { "033000 - Cast-in-Place Concrete.docx", "042000.01 - Unit Masonry.docx", "c.docx", "e.docx", "~d.docx" }, Names(folder));
             Assert.Equal(openDocuments, Word.Application.Documents.Count);
         }
 

@@ -43,7 +43,7 @@ namespace Ixmevik.Formatting
                         document.Close(ref Common.WdDoNotSaveChanges, ref Common.TypeMissing,
                             ref Common.TypeMissing);
 
-                        if (!(string.IsNullOrEmpty(strTitle) && string.IsNullOrEmpty(strKeyWords)))
+                        if (!(string.IsNullOrEmpty(strKeyWords) || (bUseLongName && string.IsNullOrEmpty(strTitle))))
                         {
                             if (bUseLongName)
                             {

@@ -78,6 +78,7 @@ namespace Ixmevik.Formatting
 
             object styleName = strSpecNoteStyle;
             object extend = noExtend;
+            var bOriginalVisibility = _document.Application.ActiveWindow.View.ShowHiddenText;
 
             _document.Application.ActiveWindow.View.ShowHiddenText = true;
             Common.HomeKey(_document);
@@ -102,6 +103,8 @@ namespace Ixmevik.Formatting
                 _document.Application.Selection.Delete(ref rangeObject, ref extend);
                 findObject.Execute(_document);
             }
+
+            _document.Application.ActiveWindow.View.ShowHiddenText = bOriginalVisibility;
         }
 
         private void StartSpellCheck()
