@@ -124,7 +124,7 @@ namespace Ixmevik.Headers
             if (!string.IsNullOrEmpty(_strLineEightLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateCscHeaderRight(_strLineEightLeft, headerFooter.RetrieveFontRightSide(_nProjectFontNumberLineEight));
+                CreateCscHeaderRight(_strLineEightLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineEight));
             }
 
             CurrentSelection.TypeParagraph();
@@ -206,7 +206,7 @@ namespace Ixmevik.Headers
             if (!string.IsNullOrEmpty(_strLineEightLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateCscHeaderRight(_strLineEightLeft, headerFooter.RetrieveFontRightSide(_nProjectFontNumberLineEight));
+                CreateCscHeaderLeft(_strLineEightLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineEight));
             }
 
             CurrentSelection.TypeParagraph();
@@ -217,7 +217,7 @@ namespace Ixmevik.Headers
             if (!string.IsNullOrEmpty(_strLineFourLeft) && string.IsNullOrEmpty(_strLineFourRight))
             {
                 _strLineFourRight = _strLineThreeRight;
-                _strLineThreeLeft = " ";
+                _strLineThreeRight = " ";
             }
         }
 
@@ -403,7 +403,7 @@ namespace Ixmevik.Headers
                 {
                     while (headerLineCollection.Count < 4)
                     {
-                        fontNumberCollection.Add(fontNumberCollection.Count - 1);
+                        fontNumberCollection.Insert(fontNumberCollection.Count - 1, fontNumberCollection[fontNumberCollection.Count - 1]);
                         headerLineCollection.Insert(headerLineCollection.Count - 1, "\u00A0");
                     }
                 }

@@ -77,6 +77,28 @@ namespace Ixmevik.Tests
         }
 
         [Fact]
+        public void CscHeaderMovesTheThirdProjectLineToTheLastLineInItsFont()
+        {
+            Document document = OpenSection(3);
+            Settings(true, false, false, true);
+            MacroSettings settings = UserSettings.CurrentSettings;
+            settings.AlwaysShowThirdLineProjectOnLastLine = true;
+            settings.HeaderSplitCount = 10;
+            settings.HeaderProjectTextLineOne = "tower";
+            settings.HeaderProjectTextLineThree = "quebec";
+            settings.HeaderProjectTwo.Name = "Arial";
+            settings.HeaderProjectThree.Name = "Courier New";
+            Run();
+
+            Range header = Header(document, WdHeaderFooterIndex.wdHeaderFooterPrimary);
+            Assert.Equal(new[] { "Tower\tSection ", "Montreal\t03 30 00", "\u00A0\tCast-in-place Concrete", "Quebec\tPage 1 of 1", string.Empty }, Word.Texts(header));
+            Range lastLine = header.Paragraphs[4].Range;
+            lastLine.End = lastLine.Start;
+            Assert.Equal("Courier New", lastLine.Font.Name);
+            Word.Close(document);
+        }
+
+        [Fact]
         public void NmsHeaderDuplexMirrorsTheEvenPages()
         {
             Document document = OpenSection(60);

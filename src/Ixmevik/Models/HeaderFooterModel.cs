@@ -418,7 +418,7 @@ namespace Ixmevik.Models
             {
                 FontFamily = new FontFamily(font.Name),
                 FontSize = font.Size*1.3333333333333333,
-                FontWeight = font.Bold == 1 ? FontWeights.Bold : FontWeights.Normal
+                FontWeight = font.Bold != 0 ? FontWeights.Bold : FontWeights.Normal
             };
             return run;
         }

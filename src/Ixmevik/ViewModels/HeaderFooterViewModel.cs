@@ -518,7 +518,7 @@ namespace Ixmevik.ViewModels
                 _model.IncludeFooter = value;
                 RaisePropertyChanged("IncludeFooterIsSelected");
 
-                FooterOptionsVisible = _model.IncludeFooter ? Visibility.Visible : Visibility.Collapsed;
+                FooterOptionsVisible = _model.IncludeFooter || CurrentHeader == HeaderType.FooterOnly || CurrentHeader == HeaderType.Csi ? Visibility.Visible : Visibility.Collapsed;
                 RefreshPreviewDocument();
             }
         }
@@ -1369,9 +1369,9 @@ namespace Ixmevik.ViewModels
 
         private bool ShowFontDialog(ref Font font)
         {
-            System.Drawing.Font drawingFont = new System.Drawing.Font(font.Name, font.Size, RetrieveFontStyle(font));
+            using System.Drawing.Font drawingFont = new System.Drawing.Font(font.Name, font.Size, RetrieveFontStyle(font));
 
-            FontDialog fontDialog = new FontDialog
+            using FontDialog fontDialog = new FontDialog
             {
                 Font = drawingFont
             };
@@ -1458,7 +1458,7 @@ namespace Ixmevik.ViewModels
             SectionInformationFonts.Add("Page #");
             SectionInformationFonts.Add("Footer Text");
 
-            _strSelectedSectionInformationFont = "Numéro de section";
+            _strSelectedSectionInformationFont = "Section #";
             RaisePropertyChanged("SelectedSectionInformationFont");
 
             _strSelectedProjectInformationFont = "Proj. 1";
@@ -1630,11 +1630,11 @@ namespace Ixmevik.ViewModels
             }
 
             hf = new HeaderFooter(documentName, docNumber, SplitValue, PrintingTypeDuplex == TwoSidedPrintingType.Duplex, UseSectionWordPrefixIsSelected);
-            hf.FooterCenter = CenterText;
-            hf.FooterLeft = LeftText;
-            hf.FooterRight = RightText;
+            hf.FooterCenter = FooterCenterValue;
+            hf.FooterLeft = FooterLeftValue;
+            hf.FooterRight = FooterRightValue;
             hf.FooterTextFont = UserSettings.CurrentSettings.HeaderFooterText.Font;
-            hf.HeaderDate = ProjectDateText;
+            hf.HeaderDate = ProjectDateValue;
             hf.ShowFooter = IncludeFooterIsSelected;
 
             if (CurrentHeader == HeaderType.Csc)
@@ -1669,10 +1669,10 @@ namespace Ixmevik.ViewModels
             hf.ShowPages = AddPageIsSelected;
             hf.UseSection = UseSectionWordPrefixIsSelected;
             hf.ShowHeaderLines = AddHorizontalLinesIsSelected;
-            hf.HeaderLineOne = ProjectTextLineOneText;
-            hf.HeaderLineTwo = ProjectTextLineTwoText;
-            hf.HeaderLineThree = ProjectTextLineThreeText;
-            hf.HeaderLineFour = ProjectTextLineFourText;
+            hf.HeaderLineOne = ProjectTextValueLineOneText;
+            hf.HeaderLineTwo = ProjectTextValueLineTwoText;
+            hf.HeaderLineThree = ProjectTextValueLineThreeText;
+            hf.HeaderLineFour = ProjectTextValueLineFourText;
             hf.ShowFooter = IncludeFooterIsSelected;
             hf.ShowPageNumberOnLastLine = ShowPageNumberOnLastLineIsSelected;
 

@@ -199,7 +199,7 @@ namespace Ixmevik.Headers
             if (!String.IsNullOrEmpty(_strLineEightLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateNmsHeaderRight(_strLineEightLeft, headerFooter.RetrieveFontRightSide((_nProjectFontNumberLineEight)), true);
+                CreateNmsHeaderLeft(_strLineEightLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineEight)));
             }
 
             CurrentSelection.TypeParagraph();
@@ -262,7 +262,7 @@ namespace Ixmevik.Headers
             if (!String.IsNullOrEmpty(_strLineEightLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateNmsHeaderLeft(_strLineEightLeft, headerFooter.RetrieveFontRightSide((_nProjectFontNumberLineEight)));
+                CreateNmsHeaderRight(_strLineEightLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineEight)), true);
             }
             CurrentSelection.TypeParagraph();
         }
