@@ -1,6 +1,5 @@
 namespace Ixmevik.Formatting
 {
-    using Core;
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.Word;
 

@@ -1,7 +1,6 @@
 namespace Ixmevik.Formatting
 {
     using System;
-    using Core;
     using Microsoft.Office.Interop.Word;
 
     /// <summary>
