@@ -74,18 +74,14 @@ namespace Ixmevik
             return System.Windows.Media.Color.FromArgb(a, r, g, b);
         }
 
-       public static void HomeKey(SpecDocument document)
-       {
-           object obj1 = WdUnits.wdStory;
-           object obj2 = WdMovementType.wdMove;
-            document.Application.Selection.HomeKey(ref obj1, ref obj2);
+        public static void HomeKey(SpecDocument document)
+        {
+            document.Application.Selection.HomeKey(ref WdStory, ref WdMove);
         }
 
         public static void EndKey(SpecDocument document)
         {
-            object obj1 = WdUnits.wdStory;
-            object obj2 = WdMovementType.wdMove;
-            document.Application.Selection.EndKey(ref obj1, ref obj2);
+            document.Application.Selection.EndKey(ref WdStory, ref WdMove);
         }
 
         public static void ClearFormatting(SpecDocument document)
@@ -114,13 +110,11 @@ namespace Ixmevik
 
         public static Microsoft.Office.Interop.Word.Document OpenDocument(SpecDocument document, string strFileName)
         {
-            object obj2 = strFileName;
+            object objFileName = strFileName;
             object objFalse = false;
-            object middle = System.Type.Missing;
-            object obj5 = false;
-            return document.Application.Documents.Open(ref obj2, ref objFalse, ref objFalse, ref objFalse, ref middle, ref middle,
-                        ref obj5, ref middle, ref middle, ref middle,
-                        ref middle, ref middle, ref middle, ref middle, ref middle, ref middle);
+            return document.Application.Documents.Open(ref objFileName, ref objFalse, ref objFalse, ref objFalse, ref TypeMissing, ref TypeMissing,
+                        ref objFalse, ref TypeMissing, ref TypeMissing, ref TypeMissing,
+                        ref TypeMissing, ref TypeMissing, ref TypeMissing, ref TypeMissing, ref TypeMissing, ref TypeMissing);
         }
 
         public static string RetrieveTranslatedString(string str)
@@ -161,46 +155,46 @@ namespace Ixmevik
         {
             if(string.IsNullOrEmpty(str))
                 return String.Empty;
-            var str1 = String.Empty;
-            var str2 = String.Empty;
+            var strLeft = String.Empty;
+            var strRight = String.Empty;
             if (str.Length <= nCount)
                 return bSplitRight ? String.Empty : str;
-            var builder = new StringBuilder(str);
-            var builder2 = new StringBuilder();
-            while(builder.Length >0)
+            var remaining = new StringBuilder(str);
+            var word = new StringBuilder();
+            while(remaining.Length >0)
             {
-                builder2.Length = 0;
-                while((builder.Length>0)&&(builder[0]!=' '))
+                word.Length = 0;
+                while((remaining.Length>0)&&(remaining[0]!=' '))
                 {
-                    builder2.Append(builder[0]);
-                    builder.Remove(0, 1);
+                    word.Append(remaining[0]);
+                    remaining.Remove(0, 1);
                 }
-                if((str1.Length+builder2.Length)>=nCount)
+                if((strLeft.Length+word.Length)>=nCount)
                 {
-                    str2 = string.Format("{0}{1}", builder2, builder);
+                    strRight = string.Format("{0}{1}", word, remaining);
                     break;
                 }
-                if(builder.Length==0)
+                if(remaining.Length==0)
                     break;
-                builder.Remove(0,1);
-                builder2.Append(' ');
-                str1 += builder2.ToString();
+                remaining.Remove(0,1);
+                word.Append(' ');
+                strLeft += word.ToString();
             }
-            return bSplitRight ? str2 : str1;
+            return bSplitRight ? strRight : strLeft;
         }
 
         public static void CreatePageNumberField(Microsoft.Office.Interop.Word.Selection currentSelection, Font fontPageNumber, bool bShowPages)
         {
-            object obj1 = 2;
+            object objWordCount = 2;
             currentSelection.TypeText("Page ");
             currentSelection.Fields.Add(currentSelection.Range, ref WdFieldPage, ref TypeMissing, ref TypeMissing);
             if(bShowPages)
             {
                 currentSelection.TypeText(string.Format(" {0} ", RetrieveTranslatedString("of")));
                 currentSelection.Fields.Add(currentSelection.Range, ref WdFieldNumPages, ref TypeMissing, ref TypeMissing);
-                currentSelection.MoveLeft(ref WdWord, ref obj1, ref WdExtend);
+                currentSelection.MoveLeft(ref WdWord, ref objWordCount, ref WdExtend);
             }
-            currentSelection.MoveLeft(ref WdWord, ref obj1, ref WdExtend);
+            currentSelection.MoveLeft(ref WdWord, ref objWordCount, ref WdExtend);
             currentSelection.Font = fontPageNumber;
             currentSelection.Collapse(ref WdCollapseEnd);
             currentSelection.Font.Reset();

@@ -351,8 +351,8 @@ namespace Ixmevik
 
                         if (UserSettings.CurrentSettings.MainRunSectionCleanUp)
                         {
-                            SpecCleanup id = new SpecCleanup(Globals.SpecDocument);
-                            id.Cleanup();
+                            SpecCleanup cleanup = new SpecCleanup(Globals.SpecDocument);
+                            cleanup.Cleanup();
                         }
 
                         if (UserSettings.CurrentSettings.MainRunPageFontFormatting)
@@ -426,7 +426,7 @@ namespace Ixmevik
 
             String[] files = System.IO.Directory.GetFiles(UserSettings.CurrentSettings.MainLastFolder);
 
-            object pageRange = false;
+            object objFalse = false;
 
             System.Windows.Forms.PrintDialog dialog = new System.Windows.Forms.PrintDialog();
             if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
@@ -437,7 +437,7 @@ namespace Ixmevik
 
             object numCopies = dialog.PrinterSettings.Copies;
             object item = WdPrintOutItem.wdPrintDocumentContent;
-            object range = WdPrintOutPages.wdPrintAllPages;
+            object pageType = WdPrintOutPages.wdPrintAllPages;
             foreach (String filename in files)
             {
                 object fname = filename;
@@ -452,8 +452,8 @@ namespace Ixmevik
                 {
                     Globals.SpecDocument.Application.ActivePrinter = dialog.PrinterSettings.PrinterName;
                     Globals.SpecDocument.Application.PrintOut(
-                        ref pageRange,
-                        ref pageRange,
+                        ref objFalse,
+                        ref objFalse,
                         ref Common.TypeMissing,
                         ref Common.TypeMissing,
                         ref Common.TypeMissing,
@@ -461,7 +461,7 @@ namespace Ixmevik
                         ref item,
                         ref numCopies,
                         ref Common.TypeMissing,
-                        ref range,
+                        ref pageType,
                         ref Common.TypeMissing,
                         ref Common.TypeMissing,
                         ref fname,
@@ -755,7 +755,7 @@ namespace Ixmevik
 
         private bool ShowSectionCleanupView()
         {
-            SpecCleanup id = new SpecCleanup(Globals.SpecDocument);
+            SpecCleanup cleanup = new SpecCleanup(Globals.SpecDocument);
             CleanupView viewCleanup = new CleanupView();
             bool? bContinue = viewCleanup.ShowDialog();
             if (bContinue == false)
@@ -763,7 +763,7 @@ namespace Ixmevik
                 return false;
             }
 
-            id.Cleanup();
+            cleanup.Cleanup();
             return true;
         }
     }
