@@ -18,12 +18,12 @@ namespace Ixmevik.Formatting
                     {
                         var document = Common.OpenDocument(specDocument, fName);
 
-                        DocumentProperties customProps = document.BuiltInDocumentProperties as DocumentProperties;
-                        DocumentProperty titleProps = customProps[WdBuiltInProperty.wdPropertyTitle];
-                        DocumentProperty keywordsProps = customProps[WdBuiltInProperty.wdPropertyKeywords];
+                        DocumentProperties properties = document.BuiltInDocumentProperties as DocumentProperties;
+                        DocumentProperty titleProperty = properties[WdBuiltInProperty.wdPropertyTitle];
+                        DocumentProperty keywordsProperty = properties[WdBuiltInProperty.wdPropertyKeywords];
 
-                        var strTitle = titleProps.Value.ToString();
-                        var strKeyWords = keywordsProps.Value.ToString();
+                        var strTitle = titleProperty.Value.ToString();
+                        var strKeyWords = keywordsProperty.Value.ToString();
 
                         var extension = fName.Substring(fName.LastIndexOf(".", StringComparison.OrdinalIgnoreCase) + 1);
 

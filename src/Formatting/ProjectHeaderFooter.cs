@@ -145,8 +145,8 @@ namespace Ixmevik.Formatting
         /// <param name="str"></param>
         private void CreateFooterText(Range range, string str)
         {
-            object objFieldFormat = "\\p ";
-            object objFieldFormat2 = "";
+            object objFileNameFieldFormat = "\\p ";
+            object objDateFieldFormat = "";
             object objPreserveFormatting = true;
 
             DocumentProperties objProperties = Document.BuiltInDocumentProperties as DocumentProperties;
@@ -157,10 +157,10 @@ namespace Ixmevik.Formatting
             {
                 case "[Filename]":
                 case "[Nom de fichier]":
-                    Document.Fields.Add(range, ref Common.WdFieldFileName, ref objFieldFormat, ref objPreserveFormatting);
+                    Document.Fields.Add(range, ref Common.WdFieldFileName, ref objFileNameFieldFormat, ref objPreserveFormatting);
                     break;
                 case "[Date]":
-                    Document.Fields.Add(range, ref Common.WdFieldDate, ref objFieldFormat2, ref objPreserveFormatting);
+                    Document.Fields.Add(range, ref Common.WdFieldDate, ref objDateFieldFormat, ref objPreserveFormatting);
                     break;
                 case "[SpecNumber]":
                     range.InsertAfter(projectKeywords.Value.ToString());
@@ -259,31 +259,24 @@ namespace Ixmevik.Formatting
         /// </summary>
         private void DeleteHeadersAndFooters()
         {
-            var iLevel = 0;
-
             try
             {
                 Common.HomeKey(_specDocument);
-                iLevel = 1;
-                foreach (Section sectionWhateverYouNameTheIterator in Document.Sections)
+                foreach (Section section in Document.Sections)
                 {
-                    iLevel = 2;
-                    foreach (Microsoft.Office.Interop.Word.HeaderFooter destroyFooter in sectionWhateverYouNameTheIterator.Footers)
+                    foreach (Microsoft.Office.Interop.Word.HeaderFooter destroyFooter in section.Footers)
                     {
                         destroyFooter.Range.Select();
                         destroyFooter.Range.Delete(ref Common.TypeMissing, ref Common.TypeMissing);
                     }
 
-                    iLevel = 3;
-                    foreach (Microsoft.Office.Interop.Word.HeaderFooter destroyHeader in sectionWhateverYouNameTheIterator.Headers)
+                    foreach (Microsoft.Office.Interop.Word.HeaderFooter destroyHeader in section.Headers)
                     {
                         destroyHeader.Range.Select();
                         destroyHeader.Range.Delete(ref Common.TypeMissing, ref Common.TypeMissing);
                     }
                 }
-                iLevel = 4;
                 Common.HomeKey(_specDocument);
-                iLevel = 5;
                 _specDocument.Application.Selection.Find.ClearFormatting();
             }
             catch (Exception ex)

@@ -68,16 +68,14 @@ namespace Ixmevik.Formatting
         private void RemoveSpecNotes()
         {
             var findObject = new FindExecute();
-            object rangeObject = WdUnits.wdCharacter;
             const string strSpecNoteStyle = "SpecNote";
             const string strSpecNoteEnvStyle = "SpecNoteEnv";
-            const int noExtend = 0;
 
             findObject.Forward = true;
             findObject.Format = true;
 
             object styleName = strSpecNoteStyle;
-            object extend = noExtend;
+            object count = 0;
             var bOriginalVisibility = _document.Application.ActiveWindow.View.ShowHiddenText;
 
             _document.Application.ActiveWindow.View.ShowHiddenText = true;
@@ -88,7 +86,7 @@ namespace Ixmevik.Formatting
             findObject.Execute(_document);
             while (_document.Application.Selection.Find.Found)
             {
-                _document.Application.Selection.Delete(ref rangeObject, ref extend);
+                _document.Application.Selection.Delete(ref Common.WdCharacter, ref count);
                 findObject.Execute(_document);
             }
 
@@ -100,7 +98,7 @@ namespace Ixmevik.Formatting
             findObject.Execute(_document);
             while (_document.Application.Selection.Find.Found)
             {
-                _document.Application.Selection.Delete(ref rangeObject, ref extend);
+                _document.Application.Selection.Delete(ref Common.WdCharacter, ref count);
                 findObject.Execute(_document);
             }
 
@@ -109,13 +107,12 @@ namespace Ixmevik.Formatting
 
         private void StartSpellCheck()
         {
-            var missing = System.Type.Missing;
-
             _document.Application.ScreenUpdating = true;
             _document.Application.ScreenRefresh();
             _document.Application.ActiveDocument.CheckSpelling(
-                ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
-                ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                ref Common.TypeMissing, ref Common.TypeMissing, ref Common.TypeMissing, ref Common.TypeMissing,
+                ref Common.TypeMissing, ref Common.TypeMissing, ref Common.TypeMissing, ref Common.TypeMissing,
+                ref Common.TypeMissing, ref Common.TypeMissing, ref Common.TypeMissing, ref Common.TypeMissing);
         }
 
         private void RemoveOrLines()

@@ -109,15 +109,15 @@ namespace Ixmevik.Formatting
             {
                 if (specDocStyle.NameLocal == "SpecNote" || specDocStyle.NameLocal == "SpecNoteEnv")
                 {
-                    var style = (object)specDocStyle;
-                    object fromOption = 0;
+                    object style = specDocStyle;
+                    object count = 0;
                     Common.HomeKey(document);
                     Common.ClearFormatting(document);
                     document.Application.Selection.Find.set_Style(ref style);
 
                     while (findObject.Execute(document))
                     {
-                        document.Application.Selection.Delete(ref Common.WdCharacter, ref fromOption);
+                        document.Application.Selection.Delete(ref Common.WdCharacter, ref count);
                     }
                 }
             }

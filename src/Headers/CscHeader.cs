@@ -166,9 +166,9 @@ namespace Ixmevik.Headers
             }
         }
 
-        private void CreateNewLineInHeader(string str1, string str2)
+        private void CreateNewLineInHeader(string strLeft, string strRight)
         {
-            if (string.IsNullOrEmpty(str1) && string.IsNullOrEmpty(str2)) { return; }
+            if (string.IsNullOrEmpty(strLeft) && string.IsNullOrEmpty(strRight)) { return; }
             CurrentSelection.TypeParagraph();
         }
 
@@ -231,22 +231,22 @@ namespace Ixmevik.Headers
                 strSectionNumber = $"Section {strSectionNumber}";
             }
 
-            var strSectionOneTop = Common.SplitString(strSectionNumber, _nSplitCount, false);
-            var strSectionOneBottom = Common.SplitString(strSectionNumber, _nSplitCount, true);
+            var strSectionNumberTop = Common.SplitString(strSectionNumber, _nSplitCount, false);
+            var strSectionNumberBottom = Common.SplitString(strSectionNumber, _nSplitCount, true);
             var strSectionNameTop = Common.SplitString(strSectionName, _nSplitCount, false);
             var strSectionNameBottom = Common.SplitString(strSectionName, _nSplitCount, true);
             var strPageTop = Common.SplitString("Page ", _nSplitCount, false);
             var strPageBottom = Common.SplitString("Page ", _nSplitCount, true);
 
             
-            if (!string.IsNullOrEmpty(strSectionOneTop))
+            if (!string.IsNullOrEmpty(strSectionNumberTop))
             {
-                headerLineCollection.Add(strSectionOneTop);
+                headerLineCollection.Add(strSectionNumberTop);
                 fontNumberCollection.Add(1);
             }
-            if (!string.IsNullOrEmpty(strSectionOneBottom))
+            if (!string.IsNullOrEmpty(strSectionNumberBottom))
             {
-                headerLineCollection.Add(strSectionOneBottom);
+                headerLineCollection.Add(strSectionNumberBottom);
                 fontNumberCollection.Add(1);
             }
             if (!string.IsNullOrEmpty(strSectionNameTop))

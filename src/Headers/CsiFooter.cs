@@ -179,13 +179,13 @@ namespace Ixmevik.Headers
       
         private void CreateCsiHeaderSecondRowCenter( HeaderFooter headerFooter )
         {
-            object move = 2;
+            object objWordCount = 2;
             CurrentSelection.TypeText( string.Format( "\t {0}-", headerFooter.SectionNumber ) );
 
             CurrentSelection.Fields.Add( CurrentSelection.Range, ref Common.WdFieldPage, ref Common.TypeMissing,
                 ref Common.TypeMissing );
 
-            CurrentSelection.MoveLeft( ref Common.WdWord, ref move, ref Common.WdExtend );
+            CurrentSelection.MoveLeft( ref Common.WdWord, ref objWordCount, ref Common.WdExtend );
             CurrentSelection.Font = headerFooter.SectionNumberFont;
             CurrentSelection.Collapse( ref Common.WdCollapseEnd );
             CurrentSelection.Font.Reset();

@@ -33,7 +33,7 @@ namespace Ixmevik.Headers
         private TextCaseType _projectInfoCase;
         private TextCaseType _sectionNameCase;
 
-        private readonly int _nSplitcount;
+        private readonly int _nSplitCount;
 
         private string _strSectionName;
         private string _strSectionNumber;
@@ -59,7 +59,7 @@ namespace Ixmevik.Headers
             _strSectionName = strSectionName;
             _strSectionNumber = Common.ParseSectionNumber( strSectionNumber.Trim() );
             _bPrintDuplex = bPrintDuplex;
-            _nSplitcount = nSplitCount;
+            _nSplitCount = nSplitCount;
             _bUseSection = bUseSection;
 
         }
@@ -182,7 +182,7 @@ namespace Ixmevik.Headers
 
         public int SplitCount
         {
-            get { return _nSplitcount; }
+            get { return _nSplitCount; }
         }
 
         public string FooterLeft
@@ -324,7 +324,7 @@ namespace Ixmevik.Headers
 
         public CscHeader CreateCscHeader( SpecDocument specDocument )
         {
-            var csc = new CscHeader( specDocument, _nSplitcount );
+            var csc = new CscHeader( specDocument, _nSplitCount );
 
             SetCase();
 
@@ -366,7 +366,7 @@ namespace Ixmevik.Headers
 
         public NmsHeader CreateNmsHeader( SpecDocument specDocument )
         {
-            var nms = new NmsHeader( specDocument, _nSplitcount );
+            var nms = new NmsHeader( specDocument, _nSplitCount );
             SetCase();
 
             nms.UpdateCenterHeader( _strSectionName );
@@ -378,11 +378,11 @@ namespace Ixmevik.Headers
 
         public CsiFooter CreateCsiFooter( SpecDocument specDocument )
         {
-            var nms = new CsiFooter( specDocument, _nSplitcount );
+            var csi = new CsiFooter( specDocument, _nSplitCount );
 
-            nms.UpdateLeftSideHeader( _strHeaderLineOne );
-            nms.UpdateRightSideHeader( _strSectionName );
-            return nms;
+            csi.UpdateLeftSideHeader( _strHeaderLineOne );
+            csi.UpdateRightSideHeader( _strSectionName );
+            return csi;
         }
 
         #endregion

@@ -149,8 +149,8 @@ namespace Ixmevik.Headers
             _specDocument.Application.ActiveDocument.Repaginate();
 
             //This checks to see if is a duplex and if is a duplex, will create the same information on the reverse header
-            var doc = _specDocument.Application.ActiveDocument.BuiltInDocumentProperties as DocumentProperties;
-            if (headerFooter.PrintDuplex && Convert.ToInt32(doc[WdBuiltInProperty.wdPropertyPages].Value) > 1)
+            var builtInProperties = _specDocument.Application.ActiveDocument.BuiltInDocumentProperties as DocumentProperties;
+            if (headerFooter.PrintDuplex && Convert.ToInt32(builtInProperties[WdBuiltInProperty.wdPropertyPages].Value) > 1)
                 CreateHeaderNmsFormatDuplex(headerFooter);
         }
 
@@ -164,50 +164,50 @@ namespace Ixmevik.Headers
             _specDocument.Application.ActiveWindow.ActivePane.View.SeekView = WdSeekView.wdSeekCurrentPageHeader;
             CurrentSelection.set_Style(ref Common.WdStyleHeader);
             CurrentSelection.Range.Select();
-            CreateNmsHeaderLeft(_strLineOneLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineOne)));
+            CreateNmsHeaderLeft(_strLineOneLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineOne));
             bool bUseTwoTabs = CreateNmsHeaderCenter(_strLineOneCenter, headerFooter.SectionNameFont);
-            CreateNmsHeaderRight(_strLineOneRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineOne)), bUseTwoTabs);
+            CreateNmsHeaderRight(_strLineOneRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineOne), bUseTwoTabs);
 
 
             CreateNewLineInHeader(_strLineTwoLeft, _strLineTwoRight);
-            CreateNmsHeaderLeft(_strLineTwoLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineTwo)));
+            CreateNmsHeaderLeft(_strLineTwoLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineTwo));
             bUseTwoTabs = CreateNmsHeaderCenter(_strLineTwoCenter, headerFooter.SectionNameFont);
-            CreateNmsHeaderRight(_strLineTwoRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineTwo)), bUseTwoTabs);
+            CreateNmsHeaderRight(_strLineTwoRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineTwo), bUseTwoTabs);
 
             CreateNewLineInHeader(_strLineThreeLeft, _strLineThreeRight);
-            CreateNmsHeaderLeft(_strLineThreeLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineThree)));
-            CreateNmsHeaderRight(_strLineThreeRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineThree)), true);
+            CreateNmsHeaderLeft(_strLineThreeLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineThree));
+            CreateNmsHeaderRight(_strLineThreeRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineThree), true);
 
             CreateNewLineInHeader(_strLineFourLeft, _strLineFourRight);
-            CreateNmsHeaderLeft(_strLineFourLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineFour)));
-            CreateNmsHeaderRight(_strLineFourRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineFour)), true);
+            CreateNmsHeaderLeft(_strLineFourLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineFour));
+            CreateNmsHeaderRight(_strLineFourRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineFour), true);
 
             CreateNewLineInHeader(_strLineFiveLeft, _strLineFiveRight);
-            CreateNmsHeaderLeft(_strLineFiveLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineFive)));
-            CreateNmsHeaderRight(_strLineFiveRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineFive)), true);
+            CreateNmsHeaderLeft(_strLineFiveLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineFive));
+            CreateNmsHeaderRight(_strLineFiveRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineFive), true);
 
             CreateNewLineInHeader(_strLineSixLeft, _strLineSixRight);
-            CreateNmsHeaderLeft(_strLineSixLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineSix)));
-            CreateNmsHeaderRight(_strLineSixRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineSix)), true);
+            CreateNmsHeaderLeft(_strLineSixLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineSix));
+            CreateNmsHeaderRight(_strLineSixRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineSix), true);
 
             if (!String.IsNullOrEmpty(_strLineSevenLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateNmsHeaderLeft(_strLineSevenLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineSeven)));
+                CreateNmsHeaderLeft(_strLineSevenLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineSeven));
             }
 
             if (!String.IsNullOrEmpty(_strLineEightLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateNmsHeaderLeft(_strLineEightLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineEight)));
+                CreateNmsHeaderLeft(_strLineEightLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineEight));
             }
 
             CurrentSelection.TypeParagraph();
         }
 
-        private void CreateNewLineInHeader(string str1, string str2)
+        private void CreateNewLineInHeader(string strLeft, string strRight)
         {
-            if (String.IsNullOrEmpty(str1) && String.IsNullOrEmpty(str2))
+            if (String.IsNullOrEmpty(strLeft) && String.IsNullOrEmpty(strRight))
             {
                 return;
             }
@@ -224,45 +224,45 @@ namespace Ixmevik.Headers
             CurrentSelection.set_Style(ref Common.WdStyleHeader);
 
             //Line 1
-            CreateNmsHeaderLeft(_strLineOneRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineOne)));
+            CreateNmsHeaderLeft(_strLineOneRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineOne));
             bool bUseTwoTabs = CreateNmsHeaderCenter(_strLineOneCenter, headerFooter.SectionNameFont);
 
-            CreateNmsHeaderRight(_strLineOneLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineOne)), bUseTwoTabs);
+            CreateNmsHeaderRight(_strLineOneLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineOne), bUseTwoTabs);
 
             //Line 2
             CreateNewLineInHeader(_strLineTwoLeft, _strLineTwoRight);
-            CreateNmsHeaderLeft(_strLineTwoRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineTwo)));
+            CreateNmsHeaderLeft(_strLineTwoRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineTwo));
             bUseTwoTabs = CreateNmsHeaderCenter(_strLineTwoCenter, headerFooter.SectionNameFont);
 
-            CreateNmsHeaderRight(_strLineTwoLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineTwo)), bUseTwoTabs);
+            CreateNmsHeaderRight(_strLineTwoLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineTwo), bUseTwoTabs);
 
 
             CreateNewLineInHeader(_strLineThreeLeft, _strLineThreeRight);
-            CreateNmsHeaderLeft(_strLineThreeRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineThree)));
-            CreateNmsHeaderRight(_strLineThreeLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineThree)), true);
+            CreateNmsHeaderLeft(_strLineThreeRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineThree));
+            CreateNmsHeaderRight(_strLineThreeLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineThree), true);
 
             CreateNewLineInHeader(_strLineFourLeft, _strLineFourRight);
-            CreateNmsHeaderLeft(_strLineFourRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineFour)));
-            CreateNmsHeaderRight(_strLineFourLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineFour)), true);
+            CreateNmsHeaderLeft(_strLineFourRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineFour));
+            CreateNmsHeaderRight(_strLineFourLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineFour), true);
 
             CreateNewLineInHeader(_strLineFiveLeft, _strLineFiveRight);
-            CreateNmsHeaderLeft(_strLineFiveRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineFive)));
-            CreateNmsHeaderRight(_strLineFiveLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineFive)), true);
+            CreateNmsHeaderLeft(_strLineFiveRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineFive));
+            CreateNmsHeaderRight(_strLineFiveLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineFive), true);
 
             CreateNewLineInHeader(_strLineSixLeft, _strLineSixRight);
-            CreateNmsHeaderLeft(_strLineSixRight, headerFooter.RetrieveFontRightSide((_nFontNumberRightLineSix)));
-            CreateNmsHeaderRight(_strLineSixLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineSix)), true);
+            CreateNmsHeaderLeft(_strLineSixRight, headerFooter.RetrieveFontRightSide(_nFontNumberRightLineSix));
+            CreateNmsHeaderRight(_strLineSixLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineSix), true);
 
             if (!String.IsNullOrEmpty(_strLineSevenLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateNmsHeaderRight(_strLineSevenLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineSeven)), true);
+                CreateNmsHeaderRight(_strLineSevenLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineSeven), true);
             }
 
             if (!String.IsNullOrEmpty(_strLineEightLeft))
             {
                 CurrentSelection.TypeParagraph();
-                CreateNmsHeaderRight(_strLineEightLeft, headerFooter.RetrieveFontLeftSide((_nProjectFontNumberLineEight)), true);
+                CreateNmsHeaderRight(_strLineEightLeft, headerFooter.RetrieveFontLeftSide(_nProjectFontNumberLineEight), true);
             }
             CurrentSelection.TypeParagraph();
         }
@@ -311,7 +311,7 @@ namespace Ixmevik.Headers
                 if (String.IsNullOrEmpty(strProjectOne))
                     strProjectOne = "\u00A0";
             }
-            if (String.IsNullOrEmpty(strProjectThree) && !String.IsNullOrEmpty((strProjectFour)))
+            if (String.IsNullOrEmpty(strProjectThree) && !String.IsNullOrEmpty(strProjectFour))
             {
                 strProjectThree = "\u00A0";
                 if (String.IsNullOrEmpty(strProjectTwo))
@@ -320,56 +320,56 @@ namespace Ixmevik.Headers
                     strProjectOne = " ";
             }
 
-            string strProjectOneTemp = Common.SplitString(strProjectOne, _nSplitCount, false);
-            string strProjectTwoTemp = Common.SplitString(strProjectOne, _nSplitCount, true);
-            string strProjectThreeTemp = Common.SplitString(strProjectTwo, _nSplitCount, false);
-            string strProjectFourTemp = Common.SplitString(strProjectTwo, _nSplitCount, true);
-            string strProjectFiveTemp = Common.SplitString(strProjectThree, _nSplitCount, false);
-            string strProjectSixTemp = Common.SplitString(strProjectThree, _nSplitCount, true);
-            string strProjectSevenTemp = Common.SplitString(strProjectFour, _nSplitCount, false);
-            string strProjectEightTemp = Common.SplitString(strProjectFour, _nSplitCount, true);
+            string strProjectOneTop = Common.SplitString(strProjectOne, _nSplitCount, false);
+            string strProjectOneBottom = Common.SplitString(strProjectOne, _nSplitCount, true);
+            string strProjectTwoTop = Common.SplitString(strProjectTwo, _nSplitCount, false);
+            string strProjectTwoBottom = Common.SplitString(strProjectTwo, _nSplitCount, true);
+            string strProjectThreeTop = Common.SplitString(strProjectThree, _nSplitCount, false);
+            string strProjectThreeBottom = Common.SplitString(strProjectThree, _nSplitCount, true);
+            string strProjectFourTop = Common.SplitString(strProjectFour, _nSplitCount, false);
+            string strProjectFourBottom = Common.SplitString(strProjectFour, _nSplitCount, true);
 
             //Checks to make sure strings have values then adds to populate string and number lists with line number
-            if (!string.IsNullOrEmpty(strProjectOneTemp))
+            if (!string.IsNullOrEmpty(strProjectOneTop))
             {
-                strLineList.Add(strProjectOneTemp);
+                strLineList.Add(strProjectOneTop);
                 nLineList.Add(1);
             }
 
-            if (!string.IsNullOrEmpty(strProjectTwoTemp))
+            if (!string.IsNullOrEmpty(strProjectOneBottom))
             {
-                strLineList.Add(strProjectTwoTemp);
+                strLineList.Add(strProjectOneBottom);
                 nLineList.Add(1);
             }
-            if (!string.IsNullOrEmpty(strProjectThreeTemp))
+            if (!string.IsNullOrEmpty(strProjectTwoTop))
             {
-                strLineList.Add(strProjectThreeTemp);
+                strLineList.Add(strProjectTwoTop);
                 nLineList.Add(2);
             }
 
-            if (!string.IsNullOrEmpty(strProjectFourTemp))
+            if (!string.IsNullOrEmpty(strProjectTwoBottom))
             {
-                strLineList.Add(strProjectFourTemp);
+                strLineList.Add(strProjectTwoBottom);
                 nLineList.Add(2);
             }
-            if (!string.IsNullOrEmpty(strProjectFiveTemp))
+            if (!string.IsNullOrEmpty(strProjectThreeTop))
             {
-                strLineList.Add(strProjectFiveTemp);
+                strLineList.Add(strProjectThreeTop);
                 nLineList.Add(3);
             }
-            if (!string.IsNullOrEmpty(strProjectSixTemp))
+            if (!string.IsNullOrEmpty(strProjectThreeBottom))
             {
-                strLineList.Add(strProjectSixTemp);
+                strLineList.Add(strProjectThreeBottom);
                 nLineList.Add(3);
             }
-            if (!string.IsNullOrEmpty(strProjectSevenTemp))
+            if (!string.IsNullOrEmpty(strProjectFourTop))
             {
-                strLineList.Add(strProjectSevenTemp);
+                strLineList.Add(strProjectFourTop);
                 nLineList.Add(4);
             }
-            if (!string.IsNullOrEmpty(strProjectEightTemp))
+            if (!string.IsNullOrEmpty(strProjectFourBottom))
             {
-                strLineList.Add(strProjectEightTemp);
+                strLineList.Add(strProjectFourBottom);
                 nLineList.Add(4);
             }
             if (Ixmevik.Settings.UserSettings.CurrentSettings.AlwaysShowThirdLineProjectOnLastLine)
@@ -447,7 +447,7 @@ namespace Ixmevik.Headers
             CurrentSelection.Expand(ref Common.WdParagraph);
             CurrentSelection.Font = font;
 
-            CurrentSelection.Font.Size = (float)Math.Round((double)font.Size, MidpointRounding.AwayFromZero);
+            CurrentSelection.Font.Size = (float)Math.Round(font.Size, MidpointRounding.AwayFromZero);
 
             CurrentSelection.Collapse(ref Common.WdCollapseEnd);
             CurrentSelection.Font.Reset();
@@ -469,7 +469,7 @@ namespace Ixmevik.Headers
             CurrentSelection.InsertAfter(str);
             CurrentSelection.Font = font;
 
-            CurrentSelection.Font.Size = (float)Math.Round((double)font.Size, MidpointRounding.AwayFromZero);
+            CurrentSelection.Font.Size = (float)Math.Round(font.Size, MidpointRounding.AwayFromZero);
 
             CurrentSelection.Collapse(ref Common.WdCollapseEnd);
             CurrentSelection.Font.Reset();
@@ -503,7 +503,7 @@ namespace Ixmevik.Headers
 
             CurrentSelection.Font = font;
 
-            CurrentSelection.Font.Size = (float)Math.Round((double)font.Size, MidpointRounding.AwayFromZero);
+            CurrentSelection.Font.Size = (float)Math.Round(font.Size, MidpointRounding.AwayFromZero);
 
             CurrentSelection.Collapse(ref Common.WdCollapseEnd);
             CurrentSelection.Font.Reset();
