@@ -41,7 +41,7 @@ namespace Ixmevik
 
         private void UpdateDocumentThatHasFormatting()
         {
-            bool bFirstPartFound = true;            // whether or not the first part has been found. refer to all blocks before the first part as headers
+            bool bBeforeFirstPart = true;           // whether the first part is still to be found. refer to all blocks before the first part as headers
             bool bNewPart = false;                  // whether or not a new part has been found
             bool bNewList = false;                  // whether or not a new list has been found
             int nDepth = 0;                         // current indent/depth
@@ -67,13 +67,13 @@ namespace Ixmevik
                             fFirstLevelIndentSize = p.LeftIndent;
 
                         p.set_Style(Common.WdStyleHeading1);
-                        bFirstPartFound = false;
+                        bBeforeFirstPart = false;
                         bNewPart = true;
                         continue;
                     }
                 }
 
-                if (bFirstPartFound || p.OutlineLevel <= 0)
+                if (bBeforeFirstPart || p.OutlineLevel <= 0)
                     continue;
 
                 if (bNewPart
@@ -120,7 +120,7 @@ namespace Ixmevik
         private void UpdateDocumentThatUsesShortListNumbers()
         {
             // keeps track of the indent levels
-            bool bFirstPartFound = true;                        // whether or not we've found the first part header
+            bool bBeforeFirstPart = true;                       // whether the first part header is still to be found
             bool bNewPart = false;                              // whether or not a part has just been found
             bool bNewList = false;                              // whether or not a list has just been found
             float fFirstHeaderIndent = 0;                       // left indent of 1st part header
@@ -129,7 +129,7 @@ namespace Ixmevik
 
             foreach (Paragraph p in Document.Paragraphs)
             {
-                string ListNumber;
+                string strListNumber;
 
                 if (TextIsNewline(p.Range.Text))
                     continue;
@@ -149,23 +149,23 @@ namespace Ixmevik
                     p.Range.Select();
                     _specDocument.Application.Selection.TypeText(strPartText);
 
-                    bFirstPartFound = false;
+                    bBeforeFirstPart = false;
                     bNewPart = true;
                 }
-                else if (bFirstPartFound || (bNewPart && p.Range.Text.IndexOf('.') > OutlineLevelBodyText))
+                else if (bBeforeFirstPart || (bNewPart && p.Range.Text.IndexOf('.') > OutlineLevelBodyText))
                 {
                     continue;
                 }
                 else
                 {
-                    ListNumber = RetrieveListNumber(p.Range.Text);                     // retrieve list number
+                    strListNumber = RetrieveListNumber(p.Range.Text);                     // retrieve list number
                     if (bNewPart)       // if its a new part, do the usual logic
                     {
                         nCurrentDepth = 0;
                         bNewPart = false;
                         bNewList = true;
                         listFormat.Clear();
-                        listFormat.Add(RetrieveListNumberFormat(ListNumber));
+                        listFormat.Add(RetrieveListNumberFormat(strListNumber));
                         fFirstHeaderIndent = p.LeftIndent;
                         p.set_Style(Common.WdStyleHeading2);
 
@@ -189,7 +189,7 @@ namespace Ixmevik
                     {
                         ++nCurrentDepth;
                         bNewList = false;
-                        listFormat.Add(RetrieveListNumberFormat(ListNumber));
+                        listFormat.Add(RetrieveListNumberFormat(strListNumber));
                     }
                     else if (p.LeftIndent > fFirstHeaderIndent || (p.Range.Text.IndexOf('.') > OutlineLevelBodyText && p.LeftIndent == 0))   // if its more deeply nested, or its a body node
                     {
@@ -198,7 +198,7 @@ namespace Ixmevik
                     else if (fFirstHeaderIndent != p.LeftIndent || !(p.LeftIndent > 0)) // otherwise find its list level
                     {
                         // check if it's actually in the proper level
-                        string strNumberFormat = RetrieveListNumberFormat(ListNumber);
+                        string strNumberFormat = RetrieveListNumberFormat(strListNumber);
                         bool bListLevelFound = false;
                         int n;
                         for (n = 0; n < listFormat.Count; ++n)
@@ -221,7 +221,7 @@ namespace Ixmevik
                             bNewPart = false;
                             bNewList = true;
                             listFormat.Clear();
-                            listFormat.Add(RetrieveListNumberFormat(ListNumber));
+                            listFormat.Add(RetrieveListNumberFormat(strListNumber));
                             fFirstHeaderIndent = p.LeftIndent;
                             p.set_Style(Common.WdStyleHeading2);
 
@@ -321,7 +321,7 @@ namespace Ixmevik
         private void UpdateDocumentThatUsesLongListNumbers()
         {
             // keeps track of the indent levels
-            bool bFirstPartFound = true;                        // whether or not we've found the first part header
+            bool bBeforeFirstPart = true;                       // whether the first part header is still to be found
             bool bNewPart = false;                              // whether or not a part has just been found
             int nCurrentDecimalCount = 0;                       // how many decimals are present in the current format
             int nCurrentDepth = 0;                              // current header depth
@@ -338,12 +338,12 @@ namespace Ixmevik
                 if (TextIsPartHeader(p.Range.Text))
                 {
                     ApplyPartStyle(p, out bNewPart, out nCurrentDepth);
-                    bFirstPartFound = false;
+                    bBeforeFirstPart = false;
                     continue;
                 }
 
                 // skip everything before the first part
-                if (bFirstPartFound)
+                if (bBeforeFirstPart)
                     continue;
 
                 // if the paragraph starts with a single digit number, then handle it sensibly
@@ -475,7 +475,7 @@ namespace Ixmevik
 
         private bool DocumentHasFormatting()
         {
-            bool bFirstPartFound = true;                        // have we hit the first part yet?
+            bool bBeforeFirstPart = true;                       // are we still before the first part?
             bool bFirstHeaderFound = false;                     // have we hit the first header yet?
 
             foreach (Paragraph p in Document.Paragraphs)
@@ -485,16 +485,16 @@ namespace Ixmevik
 
                 if (TextIsPartHeader(p.Range.Text))
                 {
-                    if (!bFirstPartFound)
+                    if (!bBeforeFirstPart)
                         return false;
 
-                    bFirstPartFound = false;
+                    bBeforeFirstPart = false;
                     
                     // done with this paragraph
                     continue;
                 }
 
-                if (bFirstPartFound)
+                if (bBeforeFirstPart)
                     continue;
 
                 int nDecimalInNumber = RetrieveListNumber(p.Range.Text).IndexOf('.');
@@ -520,7 +520,7 @@ namespace Ixmevik
 
         private bool DocumentHasNoFormattingAndUsesLongListNumbers()
         {
-            bool bFirstPartFound = true;                        // have we hit the first part yet?
+            bool bBeforeFirstPart = true;                       // are we still before the first part?
             bool bFirstHeaderFound = false;                     // have we hit the first *header* yet?
 
             foreach (Paragraph p in Document.Paragraphs)
@@ -530,15 +530,15 @@ namespace Ixmevik
 
                 if (TextIsPartHeader(p.Range.Text))
                 {
-                    if (!bFirstPartFound)
+                    if (!bBeforeFirstPart)
                         return false;
 
-                    bFirstPartFound = false;
+                    bBeforeFirstPart = false;
                     // done with this paragraph
                     continue;
                 }
 
-                if (bFirstPartFound)
+                if (bBeforeFirstPart)
                     continue;
 
                 string strText = RetrieveListNumber(p.Range.Text);
@@ -564,7 +564,7 @@ namespace Ixmevik
 
         private bool DocumentHasNoFormattingAndUsesShortListNumbers()
         {
-            bool bFirstPartFound = true;                        // have we hit the first part yet?
+            bool bBeforeFirstPart = true;                       // are we still before the first part?
             bool bFirstHeaderFound = false;                     // have we hit the first *header* yet?
 
             foreach (Paragraph p in Document.Paragraphs)
@@ -574,15 +574,15 @@ namespace Ixmevik
 
                 if (TextIsPartHeader(p.Range.Text))
                 {
-                    if (!bFirstPartFound)
+                    if (!bBeforeFirstPart)
                         return false;
 
-                    bFirstPartFound = false;
+                    bBeforeFirstPart = false;
                     // done with this paragraph
                     continue;
                 }
 
-                if (bFirstPartFound)
+                if (bBeforeFirstPart)
                     continue;
 
                 string strText = RetrieveListNumber(p.Range.Text);

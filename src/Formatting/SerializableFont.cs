@@ -576,7 +576,7 @@ namespace Ixmevik.Formatting
             _nUnderline = info.GetInt32("Underline");
         }
 
-        public void GetObjectDate(SerializationInfo info, StreamingContext context)
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("AllCaps", _nAllCaps);
             info.AddValue("Animation", _nAnimation);

@@ -10,7 +10,7 @@ namespace Ixmevik.Headers
 {
     internal sealed class CscHeader
     {
-        #region private properities
+        #region private fields
         private readonly SpecDocument _specDocument;
         private bool _bShowPages;
         private int _nProjectFontNumberLineOne = -1;

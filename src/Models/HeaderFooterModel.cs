@@ -149,11 +149,11 @@ namespace Ixmevik.Models
         public void Setup()
         {
             var documentProperties = Globals.SpecDocument.Application.ActiveDocument.BuiltInDocumentProperties as DocumentProperties;
-            DocumentProperty titleName = documentProperties[W.WdBuiltInProperty.wdPropertyTitle];
-            DocumentProperty docProperty = documentProperties[W.WdBuiltInProperty.wdPropertyKeywords];
-            _strSectionName = titleName.Value.ToString();
+            DocumentProperty titleProperty = documentProperties[W.WdBuiltInProperty.wdPropertyTitle];
+            DocumentProperty keywordsProperty = documentProperties[W.WdBuiltInProperty.wdPropertyKeywords];
+            _strSectionName = titleProperty.Value.ToString();
 
-            _strSectionNumber = docProperty.Value.ToString();
+            _strSectionNumber = keywordsProperty.Value.ToString();
 
             if (string.IsNullOrEmpty(_strSectionNumber) && !string.IsNullOrEmpty(_strSectionName) && _strSectionName.Length > 4)
             {

@@ -1559,11 +1559,11 @@ namespace Ixmevik.ViewModels
 
         private void RefreshSplitPreview()
         {
-            var strTemp = QuickBrownFoxText.Replace("\r\n", "");
-            var strSplitOned = Common.SplitString(strTemp, Convert.ToInt32(SplitValue), false);
-            var strSplitRight = Common.SplitString(strTemp, Convert.ToInt32(SplitValue), true);
+            var strText = QuickBrownFoxText.Replace("\r\n", "");
+            var strSplitLeft = Common.SplitString(strText, Convert.ToInt32(SplitValue), false);
+            var strSplitRight = Common.SplitString(strText, Convert.ToInt32(SplitValue), true);
 
-            QuickBrownFoxText = string.IsNullOrEmpty(strSplitRight) ? strSplitOned : string.Format("{0}\r\n{1}", strSplitOned, strSplitRight);
+            QuickBrownFoxText = string.IsNullOrEmpty(strSplitRight) ? strSplitLeft : string.Format("{0}\r\n{1}", strSplitLeft, strSplitRight);
         }
 
         private void UpdateProjectCase()
@@ -1596,15 +1596,15 @@ namespace Ixmevik.ViewModels
         public HeaderFooter CreateZalvedorHeaderFooter(SpecDocument specDocument)
         {
             HeaderFooter hf;
-            DocumentProperties o;
+            DocumentProperties properties;
             DocumentProperty title;
             DocumentProperty keywords;
             string documentName;
             string docNumber;
 
-            o = specDocument.Application.ActiveDocument.BuiltInDocumentProperties as DocumentProperties;
-            title = o[WdBuiltInProperty.wdPropertyTitle];
-            keywords = o[WdBuiltInProperty.wdPropertyKeywords];
+            properties = specDocument.Application.ActiveDocument.BuiltInDocumentProperties as DocumentProperties;
+            title = properties[WdBuiltInProperty.wdPropertyTitle];
+            keywords = properties[WdBuiltInProperty.wdPropertyKeywords];
             documentName = title.Value.ToString();
             docNumber = keywords.Value.ToString();
 
