@@ -5,7 +5,7 @@ using HeaderFooter = Ixmevik.Headers.HeaderFooter;
 
 namespace Ixmevik.Tests
 {
-    /// <summary>The rules that the header jobs rest on.</summary>
+    /// <summary>The rules that the headers and footers rest on.</summary>
     public class CommonTests
     {
         [Theory]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Ixmevik.Tests
 {
-    /// <summary>The editing macros whose logic the first commit already holds, run on the Word stand-in.</summary>
+    /// <summary>The editing macros, run on the Word stand-in.</summary>
     public class EditingTests : WordTests
     {
         private static readonly (string, string, int)[] Section =

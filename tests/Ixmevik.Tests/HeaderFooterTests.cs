@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Ixmevik.Tests
 {
-    /// <summary>The headers and footers job, run as DigiRibbon runs it.</summary>
+    /// <summary>The headers and footers, made as DigiRibbon makes them.</summary>
     public class HeaderFooterTests : WordTests
     {
         private static Document OpenSection(int bodyParagraphs)
