@@ -1354,7 +1354,7 @@ namespace Ixmevik.ViewModels
                 fontStyle |= System.Drawing.FontStyle.Italic;
             }
 
-            if (font.Underline != 0)
+            if (font.Underline != WdUnderline.wdUnderlineNone)
             {
                 fontStyle |= System.Drawing.FontStyle.Underline;
             }
